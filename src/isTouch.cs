@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class isTouch : MonoBehaviour
+{
+    public bool tch;
+
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	void OnMouseDown () {
+        tch = true;
+    }
+    void OnMouseUp () {
+        tch = false;
+
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class lvlGirlScr : MonoBehaviour
+{
+
+	void Start()
+	{
+
+	}
+
+	void Update()
+	{
+
+	}
+}

@@ -1,0 +1,20 @@
+/*
+ * Empty component: its Start and Update do nothing.
+ */
+using UnityEngine;
+
+public class tilingPlatform : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+}
