@@ -1,5 +1,5 @@
 /*
- * Forwards each UI button handler to the same-named method on GameScr.instance, so buttons need no
+ * Forwards each UI button handler to the same-named method on RoomUI.instance, so buttons need no
  * direct scene reference.
  */
 using UnityEngine;
@@ -7,24 +7,24 @@ using UnityEngine;
 public class gameUIscr : MonoBehaviour {
 
 	public void clkLeft(){
-		GameScr.instance.clkLeft();
+		RoomUI.instance.clkLeft();
 	}
 	public void clkRight(){
-		GameScr.instance.clkRight();
+		RoomUI.instance.clkRight();
 	}
 	public void clkUp(){
-		GameScr.instance.clkUp();
+		RoomUI.instance.clkUp();
 	}
 	public void clkStop(){
-		GameScr.instance.clkStop();
+		RoomUI.instance.clkStop();
 	}
 	public void clkKeyboard(){
-		GameScr.instance.clkKeyboard();
+		RoomUI.instance.clkKeyboard();
 	}
 	public void clkHelp(){
-		GameScr.instance.clkHelp();
+		RoomUI.instance.clkHelp();
 	}
 	public void clkPause(){
-		GameScr.instance.clkPause();
+		RoomUI.instance.clkPause();
 	}
 }

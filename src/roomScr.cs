@@ -1,0 +1,91 @@
+using UnityEngine;
+
+public class roomScr : MonoBehaviour
+{
+	public static roomScr instance;
+	public static int progress; // the story stage, 0..35
+	public static int nowRoom; // the room the stage is in
+	public static bool inHome;
+
+	public AudioSource music;
+	public AudioSource[] sounds; // effect sounds by id
+	public GameObject[] parts; // the object shown at each stage (may be null)
+	public Vector2[] startPos; // the hero's start point at each stage
+	public Vector2[] camPos; // the camera's point at each stage
+	public GameObject[] floors;
+	public Color myTextColor;
+	public bool isBoy = true;
+	public Vector2 camVec;
+
+	void Awake()
+	{
+		instance = this;
+		progress = PlayerPrefs.GetInt("progress", 0);
+	}
+
+	void Start()
+	{
+		if (MyConst.music == 0)
+			music.Stop();
+		loadlLevel(progress);
+	}
+
+	public void playSound(int id)
+	{
+		if (MyConst.sound == 0)
+			return;
+		sounds[id].Play();
+	}
+
+	public void stopSound(int id)
+	{
+		foreach (AudioSource s in sounds)
+			if (s != null && s.isPlaying)
+				s.Stop();
+	}
+
+	public void stopSound0()
+	{
+		stopSound(0);
+	}
+
+	public void plus(int n)
+	{
+		progress = n;
+		MyConst.progress = n;
+		PlayerPrefs.SetInt("progress", n);
+		nowRoom = n < 5 ? 0 : n == 5 ? 1 : n == 6 ? 2 : n < 15 ? 3 : n < 20 ? 4 : n < 27 ? 5 : 6;
+		if (parts[n] != null)
+			parts[n].SetActive(true);
+	}
+
+	public void plus()
+	{
+		plus(progress + 1);
+	}
+
+	public void didProgress()
+	{
+		plus();
+	}
+
+	public void loadlLevel(int n)
+	{
+		PlayerScr p = PlayerScr.instance;
+		p.goStop();
+		p.rb.velocity = new Vector2(0, 0);
+		p.rb.gravityScale = 1f;
+		p.Set(startPos[n].x, startPos[n].y);
+		SetCam(camPos[n].x, camPos[n].y);
+		RoomUI.instance.setMode(n < 2 ? 0 : n == 2 ? 1 : n == 3 ? 2 : (n >= 20 && n <= 26) ? 4 : 3);
+		if (parts[n] != null)
+			parts[n].SetActive(false);
+		plus(n);
+	}
+
+	public void SetCam(float x, float y)
+	{
+		camVec = new Vector2(x, y);
+		roomCamera.instance.Set(x, y);
+	}
+}
