@@ -17,7 +17,7 @@ public static class Commands
 	static Vector3 screen(string[] w)
 	{
 		if (!w[1].StartsWith("@")) return Camera.main.WorldToScreenPoint(new Vector3(num(w[1]), num(w[2]), 0));
-		Transform t = find(w[1].Substring(1)).transform;
+		Transform t = find(string.Join(" ", w.Skip(1)).Substring(1)).transform;
 		return t is RectTransform ? t.position : Camera.main.WorldToScreenPoint(t.position);
 	}
 
@@ -25,6 +25,7 @@ public static class Commands
 	{
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return;
+		string rest = string.Join(" ", w.Skip(1));
 		switch (w[0])
 		{
 			case "frames": for (int i = w.Length > 1 ? int.Parse(w[1]) : 1; i > 0; i--) Engine.frame(); break;
@@ -39,7 +40,7 @@ public static class Commands
 			case "focus": Engine.focus(w[1] == "1"); break;
 			case "light": Bridge.light = num(w[1]); break;
 			case "scene": Engine.load(int.Parse(w[1])); break;
-			case "show": foreach (GameObject go in w.Length > 1 ? new[] { find(w[1]) } : Engine.objects.ToArray()) show(go); break;
+			case "show": foreach (GameObject go in w.Length > 1 ? new[] { find(rest) } : Engine.objects.ToArray()) show(go); break;
 			case "prefs": foreach (var p in PlayerPrefs.read()) Console.WriteLine($"{p.Key}={p.Value}"); break;
 			default: Console.WriteLine("unknown command " + w[0]); break;
 		}
@@ -47,7 +48,10 @@ public static class Commands
 
 	static void click(GameObject go, string method, string arg)
 	{
-		foreach (Component c in go.GetComponents<Component>())
+		Engine.starts();
+		// A button's handler may sit on a parent (the canvas), as its onClick names it.
+		for (Transform p = go.transform; p != null; p = p.parent)
+		foreach (Component c in p.gameObject.GetComponents<Component>())
 		{
 			MethodInfo m = c.GetType().GetMethods().FirstOrDefault(m => m.Name == method && m.GetParameters().Length == (arg == null ? 0 : 1));
 			if (m == null) continue;

@@ -6,8 +6,13 @@ public static class Program
 {
 	public static void Main()
 	{
+		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 		Scenes.register();
 		Engine.load(0);
-		for (string line; (line = Console.ReadLine()) != null;) Commands.run(line);
+		for (string line; (line = Console.ReadLine()) != null;)
+		{
+			try { Commands.run(line); }
+			catch (Exception e) { Console.WriteLine((e.InnerException ?? e).ToString()); }
+		}
 	}
 }

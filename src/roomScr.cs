@@ -12,6 +12,7 @@ public class roomScr : MonoBehaviour
 	public GameObject[] parts; // the object shown at each stage (may be null)
 	public Vector2[] startPos; // the hero's start point at each stage
 	public Vector2[] camPos; // the camera's point at each stage
+	public Vector2[] girlPos; // the girl's start point at stages 20 to 27
 	public GameObject[] floors;
 	public Color myTextColor;
 	public bool isBoy = true;
@@ -81,6 +82,14 @@ public class roomScr : MonoBehaviour
 		if (parts[n] != null)
 			parts[n].SetActive(false);
 		plus(n);
+		if (n >= 20 && n <= 27) {
+			girlScr g = girlScr.instance;
+			g.goStop();
+			g.rb.velocity = new Vector2(0, 0);
+			g.Set(girlPos[n].x, girlPos[n].y);
+			if (n == 23 && MyConst.isKeyOn23 == 2)
+				g.getKey();
+		}
 	}
 
 	public void SetCam(float x, float y)

@@ -38,4 +38,7 @@ public static class Game
 	public static GameObject find(string name) => Commands.find(name);
 	public static T get<T>(string name) => find(name).GetComponent<T>();
 	public static int pref(string key) => PlayerPrefs.GetInt(key, -1);
+	public static Vector3 pos(string name) => find(name).transform.position;
+	public static bool on(string name) => find(name).activeInHierarchy;
+	public static bool playing(string name) => get<AudioSource>(name).isPlaying;
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public virtual string name { get => objName; set => objName = value; }
 
 		public static void Destroy(Object obj) => Engine.destroyQueue.Add(obj);
-		public static void Destroy(Object obj, float t) => Destroy(obj);
 		public static T FindObjectOfType<T>() where T : Component =>
 			Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)

@@ -12,7 +12,8 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time { get; internal set; }
+		internal static double now; // kept in double, as Unity does, so whole steps add up exactly
+		public static float time => (float)now;
 		public static float timeScale = 1;
 		public const float fixedDeltaTime = 0.02f;
 		public static float deltaTime => fixedDeltaTime * timeScale;
