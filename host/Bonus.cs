@@ -21,7 +21,7 @@ public static partial class Scenes
 		solid("wallR", 91.5f, 0, 1, 20);
 
 		GameObject prefabs = off(obj("prefabs"));
-		GameObject fog = lvSprite("fogTile", 0, 0, prefabs);
+		GameObject fog = sprite("fogTile", 0, 0, prefabs);
 		fog.tag = "noJump";
 		box(fog, 1, 1, true);
 		add<platnoStuff>(fog);
@@ -37,12 +37,12 @@ public static partial class Scenes
 		float[] gx = { 6, 19.5f }, gy = { -1.8f, 2.1f };
 		for (int k = 0; k < 2; k++)
 		{
-			GameObject g = lvSprite("girl" + (k + 1), gx[k], gy[k]);
+			GameObject g = sprite("girl" + (k + 1), gx[k], gy[k]);
 			box(g, 1, 1.2f, true);
 			int id = k + 1;
 			add<bonusGirl>(g, b => b.id = id);
 		}
-		GameObject hand = off(lvSprite("taskalka", -5, -1.8f));
+		GameObject hand = off(sprite("taskalka", -5, -1.8f));
 		box(hand, 0.8f, 0.8f, true);
 		add<taskalkaScr>(hand, t => { t.tr = boy.transform; t.rb = boy.GetComponent<Rigidbody2D>(); t.lps = c.lps; });
 		GameObject pit = obj("blockBonus", 27, -3.5f);
@@ -55,22 +55,22 @@ public static partial class Scenes
 			int v = id;
 			add<nextView>(nv, n => { n.id = v; n.vec = new Vector2(14 * v, 0); });
 		}
-		add<bonusPause>(lvSprite("cloud", 42, 2.5f), b => { b.start = 3; b.end = 3; b.speed = 0.03f; });
-		add<animStuff>(lvSprite("bird", 62, 2.8f), a => { a.start = 64; a.end = 48; a.speed = -0.05f; });
-		GameObject mill = lvSprite("windmill", 56, 0.5f);
+		add<bonusPause>(sprite("cloud", 42, 2.5f), b => { b.start = 3; b.end = 3; b.speed = 0.03f; });
+		add<animStuff>(sprite("bird", 62, 2.8f), a => { a.start = 64; a.end = 48; a.speed = -0.05f; });
+		GameObject mill = sprite("windmill", 56, 0.5f);
 		mill.transform.rotation = Quaternion.Euler(0, 0, 30);
 		add<spinStuff>(mill, s => { s.min = 10; s.max = 50; s.speed = 0.5f; });
 
-		GameObject last = lvSprite("lastGirl", 88, -1.8f);
+		GameObject last = sprite("lastGirl", 88, -1.8f);
 		box(last, 1, 1.2f, true);
 		add<bonusLastGirl>(last, b => b.sr = last.GetComponent<SpriteRenderer>());
 		GameObject endAnim = off(obj("endAnim", 88, 0));
 		GameObject endText = obj("endText", 88, 1.5f, endAnim);
 		add<MeshRenderer>(endText);
 		add<TextMesh>(endText, t => t.text = "THE END");
-		GameObject endFigure = lvSprite("endFigure", 87, -1.8f, endAnim);
+		GameObject endFigure = sprite("endFigure", 87, -1.8f, endAnim);
 		add<endAnimbonus>(endAnim, e => { e.g1 = endText; e.g2 = endFigure; e.t1 = 1; e.t2 = 2; e.t3 = 3; });
-		GameObject black = lvSprite("blackOver", 0, 0, c.cam.gameObject);
+		GameObject black = sprite("blackOver", 0, 0, c.cam.gameObject);
 		black.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
 		GameObject fin = off(ui("fin", 960, 540, c.canvas));
 		add<Text>(fin, t => t.text = "HOME");

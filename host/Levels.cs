@@ -18,13 +18,6 @@ public static partial class Scenes
 		public AudioSource click, music;
 	}
 
-	static GameObject lvSprite(string name, float x, float y, GameObject parent = null)
-	{
-		GameObject go = obj(name, x, y, parent);
-		add<SpriteRenderer>(go);
-		return go;
-	}
-
 	static GameObject lvButton(string name, float x, float y, GameObject parent)
 	{
 		GameObject go = ui(name, x, y, parent);
@@ -47,7 +40,7 @@ public static partial class Scenes
 	{
 		LevelCore c = new LevelCore();
 		c.cam = camera();
-		GameObject bg = lvSprite("levelEndBg", 0, 0, c.cam.gameObject);
+		GameObject bg = sprite("levelEndBg", 0, 0, c.cam.gameObject);
 		c.leb = add<levelEndBg>(bg, l => l.sr = new[] { bg.GetComponent<SpriteRenderer>() });
 		c.scriptor = obj("_Scriptor");
 		c.click = sound("click", c.scriptor);
@@ -101,10 +94,10 @@ public static partial class Scenes
 		c.ground = solid("ground", (gl + gr) / 2, -3.45f, gr - gl, 2.1f);
 		c.wallL = solid("wallL", -8.5f, 0, 1, 20);
 		c.wallR = solid("wallR", 8.5f, 0, 1, 20);
-		c.girl = lvSprite("Girl", gx, gy);
+		c.girl = sprite("Girl", gx, gy);
 		box(c.girl, 1, 1.2f, true);
 		if (ghost) c.ws.girl = add<lvlGhostGirl>(c.girl);
-		c.spikes = lvSprite("spikes", sx, sy);
+		c.spikes = sprite("spikes", sx, sy);
 		box(c.spikes, sw, sh, true);
 		Vector3 p = c.player.transform.position;
 		add<levelShape>(c.spikes, s => s.res = new Vector2(p.x, p.y));
@@ -137,20 +130,20 @@ public static partial class Scenes
 			case 6: // level 4: a pit too wide to jump, spikes at its bottom; the I of "IQ" shows the bridge
 				levelWorld(c, -20, -3, 7, -1.8f, 1, -4.2f, 8, 0.4f);
 				solid("ground2", 7, -3.45f, 4, 2.1f);
-				GameObject bridge = off(lvSprite("bridge", 1, -2.9f));
+				GameObject bridge = off(sprite("bridge", 1, -2.9f));
 				box(bridge, 8, 1);
 				GameObject page1 = obj("page1", 0, 2.5f), page2 = off(obj("page2", 0, 2.5f));
-				GameObject i = lvSprite("I", -1, 2.5f, page1);
+				GameObject i = sprite("I", -1, 2.5f, page1);
 				box(i, 0.6f, 1.2f);
 				add<touchThisLevel>(i, t => { t.isThis = true; t.go = bridge; });
-				GameObject q = lvSprite("Q", 0.2f, 2.5f, page1);
+				GameObject q = sprite("Q", 0.2f, 2.5f, page1);
 				box(q, 1, 1.2f);
 				add<touchThisLevel>(q, t => t.go = bridge);
-				GameObject next = lvSprite("bNext", 2.5f, 2.5f, page1);
+				GameObject next = sprite("bNext", 2.5f, 2.5f, page1);
 				box(next, 1, 1);
 				add<levelButtons>(next, b => { b.go1 = page1; b.go2 = page2; });
 				add<TextMesh>(obj("question2", 0, 3, page2), t => t.text = "?");
-				GameObject back = lvSprite("bBack", 2.5f, 2.5f, page2);
+				GameObject back = sprite("bBack", 2.5f, 2.5f, page2);
 				box(back, 1, 1);
 				add<levelButtons>(back, b => { b.go1 = page2; b.go2 = page1; });
 				break;
@@ -162,7 +155,7 @@ public static partial class Scenes
 				float[] fx = { -4, 0, 4.5f }, fy = { 1.5f, 3, 0.5f };
 				for (int k = 0; k < 3; k++)
 				{
-					GameObject f = lvSprite("flower" + (k + 1), fx[k], fy[k]);
+					GameObject f = sprite("flower" + (k + 1), fx[k], fy[k]);
 					box(f, 0.8f, 0.8f, true);
 					int id = k + 1;
 					add<touchLevel5>(f, t => { t.id = id; t.aus = fs; });
@@ -179,7 +172,7 @@ public static partial class Scenes
 				float[] px = { -3, 0 }, py = { 2.5f, 3 };
 				for (int k = 0; k < 2; k++)
 				{
-					GameObject f = lvSprite(k == 0 ? "figure" : "figure2", px[k], py[k]);
+					GameObject f = sprite(k == 0 ? "figure" : "figure2", px[k], py[k]);
 					add<Rigidbody2D>(f, r => r.gravityScale = 0);
 					box(f, 1.2f, 1.2f);
 					add<levelReplaseStuff>(f);
@@ -210,11 +203,11 @@ public static partial class Scenes
 		add<Animator>(girl);
 		add<fakeGirl>(girl, f => { f.cam = c.cam; f.lls = lls; f.boy = boy.GetComponent<Rigidbody2D>(); });
 
-		GameObject black = lvSprite("black", 0, 0);
+		GameObject black = sprite("black", 0, 0);
 		black.GetComponent<SpriteRenderer>().color = Color.black;
 		solid("darkL", 2.5f, 0, 0.1f, 10, black);
 		solid("darkR", 3.45f, 0, 0.1f, 10, black);
-		GameObject light = off(lvSprite("light", 0, 0));
+		GameObject light = off(sprite("light", 0, 0));
 		GameObject bLight = lvButton("bLight", 960, 1000, c.canvas);
 
 		someStuffmove[] moves = new someStuffmove[4];
@@ -222,48 +215,48 @@ public static partial class Scenes
 		float[] mx = { -1.5f, -3.5f, 0.2f, 1.6f }, my = { 2, -3, 3.8f, 3.8f };
 		for (int k = 0; k < 4; k++)
 		{
-			GameObject m = lvSprite(mn[k], mx[k], my[k]);
+			GameObject m = sprite(mn[k], mx[k], my[k]);
 			box(m, 1, 1.5f, true);
 			moves[k] = add<someStuffmove>(m, s => { s.girl = girl.transform; s.boy = boy.transform; s.min = -6; s.max = 6; });
 			if (k > 1) moves[k].enabled = false;
 		}
-		GameObject bag = lvSprite("bag", 6.5f, 2.5f);
+		GameObject bag = sprite("bag", 6.5f, 2.5f);
 		add<Rigidbody2D>(bag, r => r.gravityScale = 0);
 		box(bag, 1, 1, true);
-		GameObject glitch = lvSprite("bagGlitch", 6.5f, 2.5f, bag);
+		GameObject glitch = sprite("bagGlitch", 6.5f, 2.5f, bag);
 		AudioSource up = sound("bagUp"), down = sound("bagDown");
 		add<bagPauseScr>(bag, b => { b.go = glitch; b.ss1 = moves[0]; b.ss2 = moves[1]; b.lls = lls; b.s1 = up; b.s2 = down; });
 		box(obj("iresume", -6.5f, 3), 1.5f, 1.5f, true);
 
-		GameObject door = lvSprite("door", -7.2f, -1.6f);
+		GameObject door = sprite("door", -7.2f, -1.6f);
 		box(door, 1, 2, true);
-		GameObject bDoor = off(lvButton("bDoor", 200, 500, c.canvas)), doorOpen = off(lvSprite("doorOpen", -7.2f, -1.6f));
+		GameObject bDoor = off(lvButton("bDoor", 200, 500, c.canvas)), doorOpen = off(sprite("doorOpen", -7.2f, -1.6f));
 		add<lastLevelDoor>(door, d => { d.but = bDoor; d.g1 = doorOpen; d.gos = new[] { c.bLeft, c.bRight, c.bJump, c.pauseB, c.hintB }; });
-		GameObject tile = lvSprite("colorTile", -5.2f, -2.3f);
+		GameObject tile = sprite("colorTile", -5.2f, -2.3f);
 		box(tile, 1, 0.3f, true);
 		add<changeColors>(tile);
 		GameObject[] w = new GameObject[6];
 		for (int k = 0; k < 6; k++)
 		{
-			w[k] = lvSprite("w" + (k + 1), -6 + 2.4f * k, 4);
+			w[k] = sprite("w" + (k + 1), -6 + 2.4f * k, 4);
 			if (k == 0 || k == 3) off(w[k]);
 		}
-		GameObject doit = lvSprite("doit", -0.5f, 2);
+		GameObject doit = sprite("doit", -0.5f, 2);
 		box(doit, 1, 1, true);
-		GameObject doitShow = off(lvSprite("doitShow", -0.5f, 3));
+		GameObject doitShow = off(sprite("doitShow", -0.5f, 3));
 		AudioSource d1 = sound("doitSound1"), d2 = sound("doitSound2");
 		add<doitLastLelvel>(doit, d => { d.s1 = d1; d.s2 = d2; d.go = doitShow; });
-		GameObject lagButton = lvSprite("lagButton", 5, 0.5f);
-		GameObject lagGhost = off(lvSprite("lagGhost", 5, 0.5f, lagButton));
+		GameObject lagButton = sprite("lagButton", 5, 0.5f);
+		GameObject lagGhost = off(sprite("lagGhost", 5, 0.5f, lagButton));
 		add<lagAnimButton>(lagButton, l =>
 		{
 			l.go = lagGhost;
 			l.vects = new[] { new Vector3(0, 0, 0), new Vector3(1, 0.5f, 0), new Vector3(-1, -0.5f, 0), new Vector3(0.5f, -1, 0) };
 			l.times = new[] { 1, 0.2f, 2, 0.2f };
 		});
-		add<goInvis>(lvSprite("darkTitle", 0, 1.5f), g => { g.speed = 0.01f; g.delay = 3; });
+		add<goInvis>(sprite("darkTitle", 0, 1.5f), g => { g.speed = 0.01f; g.delay = 3; });
 
-		GameObject bg2 = lvSprite("levelEndBg2", 0, 0, c.cam.gameObject);
+		GameObject bg2 = sprite("levelEndBg2", 0, 0, c.cam.gameObject);
 		GameObject post = off(ui("post", 960, 540, c.canvas));
 		add<Image>(post);
 		lvButton("bRestart", 960, 400, post);
@@ -271,7 +264,7 @@ public static partial class Scenes
 
 		GameObject anim = off(obj("anim"));
 		GameObject figures = off(obj("endFigures", 0, 0, anim));
-		GameObject figBoy = lvSprite("figBoy", -5, -1.6f, figures), figGirl = lvSprite("figGirl", -4, -1.6f, figures);
+		GameObject figBoy = sprite("figBoy", -5, -1.6f, figures), figGirl = sprite("figGirl", -4, -1.6f, figures);
 		add<levelLastEndAnim>(figures, l =>
 		{
 			l.g1 = figBoy; l.g2 = figGirl;
@@ -282,13 +275,13 @@ public static partial class Scenes
 		TextMesh tm = add<TextMesh>(endText, t => t.color = new Color(1, 1, 1, 0));
 		Animator bgAnim = add<Animator>(obj("bgAnim"));
 		GameObject[] lags = new GameObject[3];
-		for (int k = 0; k < 3; k++) lags[k] = lvSprite("lag" + (k + 1), -4 + 4 * k, 0.5f);
-		GameObject lagLine = lvSprite("lagLine", 0, 0.5f);
+		for (int k = 0; k < 3; k++) lags[k] = sprite("lag" + (k + 1), -4 + 4 * k, 0.5f);
+		GameObject lagLine = sprite("lagLine", 0, 0.5f);
 		add<animLag>(lags[0], a => a.go = lagLine);
 		add<onBlack>(anim, o => { o.go1 = figures; o.go2 = endText; o.lls = c.scriptor; o.anmtr = bgAnim; o.lags = lags; });
 
 		AudioSource endMusic = sound("endMusic");
-		lls.lui = c.lui; lls.leb2 = leb2; lls.bg2 = lvSprite("bg2", 0, 0); lls.anim = anim;
+		lls.lui = c.lui; lls.leb2 = leb2; lls.bg2 = sprite("bg2", 0, 0); lls.anim = anim;
 		lls.pauseB = c.pauseB; lls.hintB = c.hintB; lls.bLight = bLight; lls.black = black; lls.light = light;
 		lls.mus = moves[2].gameObject; lls.sou = moves[3].gameObject;
 		lls.w1 = w[0]; lls.w2 = w[1]; lls.w3 = w[2]; lls.w4 = w[3]; lls.w5 = w[4]; lls.w6 = w[5];

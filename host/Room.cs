@@ -11,13 +11,6 @@ public static partial class Scenes
 {
 	const float LY = 5.05f; // the long room's floor top
 
-	static GameObject sprite(string name, float x, float y, GameObject parent = null, Color? c = null)
-	{
-		GameObject go = obj(name, x, y, parent);
-		add<SpriteRenderer>(go, s => s.color = c ?? Color.white);
-		return go;
-	}
-
 	static GameObject tmesh(string name, float x, float y, GameObject parent = null)
 	{
 		GameObject go = obj(name, x, y, parent);

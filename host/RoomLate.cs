@@ -9,28 +9,19 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	static GameObject lsprite(string name, float x, float y, GameObject parent = null, Color? c = null)
-	{
-		GameObject go = obj(name, x, y, parent);
-		add<SpriteRenderer>(go, s => s.color = c ?? Color.white);
-		return go;
-	}
-
 	static T late<T>() where T : Component => Engine.objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
 
 	// A TextMesh filled by LocText (id < 0 keeps the text).
 	static TextMesh words(string name, float x, float y, GameObject parent, int id, bool my = true)
 	{
-		GameObject go = obj(name, x, y, parent);
-		TextMesh t = add<TextMesh>(go);
-		add<MeshRenderer>(go);
+		GameObject go = tmesh(name, x, y, parent);
 		add<LocText>(go, l => { l.id = id; l.isMyText = my; });
-		return t;
+		return go.GetComponent<TextMesh>();
 	}
 
 	static GameObject lspikes(string name, float x, float y, float w, float h, GameObject parent, int dieId, float rx, float ry)
 	{
-		GameObject go = lsprite(name, x, y, parent);
+		GameObject go = sprite(name, x, y, parent);
 		box(go, w, h, true);
 		add<shapeScr>(go, s => { s.dieId = dieId; s.respawn = new Vector2(rx, ry); });
 		return go;
@@ -38,7 +29,7 @@ public static partial class Scenes
 
 	static GameObject lateKey(string name, float x, float y, GameObject parent)
 	{
-		GameObject go = lsprite(name, x, y, parent);
+		GameObject go = sprite(name, x, y, parent);
 		add<Rigidbody2D>(go);
 		box(go, 0.6f, 0.4f);
 		add<KeyScr>(go);
@@ -49,8 +40,8 @@ public static partial class Scenes
 	static GameObject keyDoor(string name, float x, float y, float w, float h, GameObject parent)
 	{
 		GameObject go = obj(name, x, y, parent);
-		lsprite("closed", x, y, go);
-		off(lsprite("open", x, y, go));
+		sprite("closed", x, y, go);
+		off(sprite("open", x, y, go));
 		box(go, w, h);
 		add<roomDoor>(go);
 		return go;
@@ -59,7 +50,7 @@ public static partial class Scenes
 	// A door moved by door2scr between local y (or x) min and max; its ground check is at its bottom edge.
 	static door2scr liftDoor(string name, float x, float y, float h, GameObject parent, float min, float max)
 	{
-		GameObject go = lsprite(name, x, y, parent);
+		GameObject go = sprite(name, x, y, parent);
 		box(go, 0.5f, h);
 		Transform check = obj("check", x, y - h / 2 - 0.1f, go).transform;
 		return add<door2scr>(go, d => { d.minmaxY = new Vector2(min, max); d.m_GroundCheck = check; });
@@ -81,7 +72,7 @@ public static partial class Scenes
 		if (refr != null && (refr.objs == null || refr.objs.Length < 11)) refr.objs = new GameObject[11];
 
 		// The hut carries the girl; girlScr asks hutScr every frame, so it lives at the root, in h5's pit.
-		GameObject hut = lsprite("hut", 121.8f, -9.2f, null);
+		GameObject hut = sprite("hut", 121.8f, -9.2f, null);
 		hut.tag = "hut";
 		box(hut, 2.4f, 0.3f, true);
 		GameObject sensor = obj("sensor", 121.8f, -8.4f, hut);
@@ -103,34 +94,34 @@ public static partial class Scenes
 		solid("ledge5", 54.75f, 22.5f, 7.5f, 1, r5);
 		lspikes("spikes5", 51.5f, 23.3f, 1, 0.6f, r5, 4, 61.3f, 19.4f);
 		TextMesh text5 = words("text5", 64, 22.5f, r5, -1, false);
-		GameObject fire1 = off(lsprite("fire1", 65, 15, r5));
-		GameObject fire = off(lsprite("fire", 65, 19.33f, r5));
+		GameObject fire1 = off(sprite("fire1", 65, 15, r5));
+		GameObject fire = off(sprite("fire", 65, 19.33f, r5));
 		box(fire, 1, 1, true);
 		fire.transform.position = new Vector3(65, 19.33f, -1);
 		AudioSource sFire = sound("sFire", fire);
 		sFire.Play();
 		add<fireScr>(fire, f => { f.sFire = sFire; f.go = fire1.transform; });
-		GameObject fire2 = lsprite("fire2", 63, 25.5f, r5);
-		GameObject rain = off(lsprite("rain", 63, 22, r5));
-		GameObject nofire = off(lsprite("nofire", 65, 19, r5));
+		GameObject fire2 = sprite("fire2", 63, 25.5f, r5);
+		GameObject rain = off(sprite("rain", 63, 22, r5));
+		GameObject nofire = off(sprite("nofire", 65, 19, r5));
 		GameObject keyPlace = obj("keyPlace", 48, 23, r5);
 		GameObject key5 = lateKey("key5", 55, 23.2f, keyPlace);
-		GameObject sunset = lsprite("sunset", 67, 21, r5, new Color(0, 0, 0, 0));
+		GameObject sunset = sprite("sunset", 67, 21, r5, new Color(0, 0, 0, 0));
 		GameObject sky = obj("sky", 67, 14.5f, r5);
 		sky.transform.rotation = Quaternion.Euler(0, 0, 90);
-		GameObject sun = lsprite("sun", 67, 24.5f, sky);
+		GameObject sun = sprite("sun", 67, 24.5f, sky);
 		box(sun, 1.5f, 1.5f, true);
 		add<moonAndSun>(sun, m => m.sCreak = sound("sCreak", sun));
-		lsprite("moon", 67, 4.5f, sky);
-		GameObject pot = lsprite("gorshok", 59.5f, 19.33f, r5);
+		sprite("moon", 67, 4.5f, sky);
+		GameObject pot = sprite("gorshok", 59.5f, 19.33f, r5);
 		add<Rigidbody2D>(pot);
 		box(pot, 1, 1);
-		GameObject tree1 = off(lsprite("tree1", 59.5f, 20.3f, pot));
-		GameObject tree2 = off(lsprite("tree2", 59.5f, 21.2f, pot));
+		GameObject tree1 = off(sprite("tree1", 59.5f, 20.3f, pot));
+		GameObject tree2 = off(sprite("tree2", 59.5f, 21.2f, pot));
 		box(tree2, 1.2f, 0.6f);
 		gorshokScr gs = add<gorshokScr>(pot, g => { g.tree1 = tree1; g.tree2 = tree2; g.y1 = 1.87f; g.y2 = 2.37f; g.y3 = 3.17f; g.minMaxX = new Vector2(-0.5f, 3); g.sMove = sound("sMove", pot); });
-		GameObject home = off(lsprite("home", 66, 21.5f, r5));
-		GameObject doit = off(lsprite("doit", 66, 23.5f, home));
+		GameObject home = off(sprite("home", 66, 21.5f, r5));
+		GameObject doit = off(sprite("doit", 66, 23.5f, home));
 		box(doit, 1, 1, true);
 		doit.transform.position = new Vector3(66, 23.5f, -1);
 		add<doItScr>(doit, d => d.id = 0);
@@ -152,30 +143,30 @@ public static partial class Scenes
 		add<ReturnScr>(ret);
 		GameObject vDay = off(obj("vDay", 0, 0, h0));
 		words("textDay", 0, 3, vDay, 32);
-		GameObject vNight = off(lsprite("vNight", 0, 0, h0));
+		GameObject vNight = off(sprite("vNight", 0, 0, h0));
 		TextMesh tomb = words("tomb", 2, -1.8f, h0, -1, false);
-		GameObject girlImage = lsprite("girlImage", 4, 1, h0);
+		GameObject girlImage = sprite("girlImage", 4, 1, h0);
 		GameObject text20 = off(words("text20", 0, 3, h0, 35).gameObject);
 		GameObject text21 = off(words("text21", 12, 3, h0, 36).gameObject);
 		TextMesh text2 = words("text2H", 23, -6, h0, -1);
-		GameObject leave = lsprite("leave", -7, -1.5f, h0);
+		GameObject leave = sprite("leave", -7, -1.5f, h0);
 		box(leave, 1, 1, true);
 		leave.transform.position = new Vector3(-7, -1.5f, -1);
 		add<doItScr>(leave, d => d.id = 1);
 		door2scr door20 = liftDoor("door20", 0.8f, -1.1f, 3, h0, -1.1f, 2.5f);
 		btnDo do20 = add<btnDo>(door20.gameObject, b => b.doId = 1);
 		GameObject btn20 = obj("btn20", 6, -2.6f, h0);
-		lsprite("base", 6, -2.6f, btn20);
-		lsprite("cap", 6, -2.3f, btn20);
+		sprite("base", 6, -2.6f, btn20);
+		sprite("cap", 6, -2.3f, btn20);
 		BoxCollider2D btn20box = box(btn20, 1.2f, 0.2f, true);
 		add<gameButtonScr2>(btn20, g => { g.onIn = 20; g.go = btn20box; g.go2 = girl?.GetComponent<BoxCollider2D>(); g.stuff = do20; g.miss = new GameObject[0]; });
-		GameObject crate = lsprite("crate", 25.3f, 0.85f, h0);
+		GameObject crate = sprite("crate", 25.3f, 0.85f, h0);
 		add<Rigidbody2D>(crate);
 		box(crate, 1, 1);
 		solid("shelfH0", 25.3f, -0.15f, 2, 0.3f, h0);
 		if (girl != null)
 		{
-			GameObject mark = lsprite("girlMark", 0, 0, h0);
+			GameObject mark = sprite("girlMark", 0, 0, h0);
 			add<followToScr>(mark, f => { f.target = girl; f.glitch = new Vector2(0, 1.2f); });
 		}
 
@@ -186,7 +177,7 @@ public static partial class Scenes
 		words("text22", 51.5f, 3.5f, h2, 38);
 		door2scr door22 = liftDoor("door22", 57, 1, 3, h2, 1, 4.5f);
 		btnDo do22 = add<btnDo>(door22.gameObject, b => b.doId = 1);
-		GameObject hold = lsprite("holdButton", 50, 3, h2);
+		GameObject hold = sprite("holdButton", 50, 3, h2);
 		box(hold, 1, 1, true);
 		hold.transform.position = new Vector3(50, 3, -1);
 		add<lastButton>(hold, l => l.door = do22);
@@ -228,7 +219,7 @@ public static partial class Scenes
 		solid("floorH5", 120, -10, 22, 1, h5);
 		solid("wallH5", 109.5f, -5, 1, 12, h5);
 		words("text25", 120, -0.5f, h5, 44);
-		GameObject lift5 = lsprite("lift5", 118, -8, h5);
+		GameObject lift5 = sprite("lift5", 118, -8, h5);
 		box(lift5, 2, 0.4f);
 		add<liftScr>(lift5, l => { l.minY = -8; l.maxY = -1.7f; });
 
@@ -251,7 +242,7 @@ public static partial class Scenes
 		solid("floorLgap", 64, -7, 12, 1, rl);
 		solid("ledgeL", 49, -2.7f, 18, 7.6f, rl);
 		solid("floorLC", 16, -2.8f, 48, 1, rl);
-		GameObject p30 = lsprite("platform30", 30, 0.7f, rl);
+		GameObject p30 = sprite("platform30", 30, 0.7f, rl);
 		box(p30, 1, 6);
 		lspikes("spikesL30", 30, 4, 1, 0.5f, rl, 6, 34, -1.6f);
 		GameObject gc = obj("gravReset", 39, -1.5f, rl);
@@ -260,21 +251,21 @@ public static partial class Scenes
 		solid("wallL48", 48, 2.2f, 1, 2.2f, rl);
 		GameObject gr = off(obj("gravity", 48, 3, rl));
 		add<gravRoom>(gr);
-		GameObject lastDoor = lsprite("lastDoor", 9.5f, 0.1f, rl);
+		GameObject lastDoor = sprite("lastDoor", 9.5f, 0.1f, rl);
 		box(lastDoor, 0.5f, 5);
 		TextMesh lastText = words("lastText", 14, 3, rl, -1);
 		words("text28", 64, 3, rl, 47);
 		words("text29", 48, 5, rl, 52);
 		words("text30", 32, 5, rl, 48);
 		GameObject gbText = off(words("gbText", 72, 3, rl, 46).gameObject);
-		GameObject grad = off(lsprite("grad", 4, 0, rl));
+		GameObject grad = off(sprite("grad", 4, 0, rl));
 		GameObject rooms0 = off(obj("lastStart", 80, 0, rl));
 		words("text27", 80, 3, rooms0, 46);
-		GameObject deadBody = lsprite("body", 75.65f, -2.1f, rl);
+		GameObject deadBody = sprite("body", 75.65f, -2.1f, rl);
 		add<Rigidbody2D>(deadBody, r => r.gravityScale = 0);
-		GameObject lamp = lsprite("lamp", 77, 1, rl);
+		GameObject lamp = sprite("lamp", 77, 1, rl);
 		GameObject plank = solid("plank", 87.5f, -2.3f, 1.5f, 0.2f, rl);
-		GameObject stone = lsprite("stone", 87.5f, -2, rl);
+		GameObject stone = sprite("stone", 87.5f, -2, rl);
 		add<Rigidbody2D>(stone);
 		box(stone, 0.4f, 0.4f);
 		GameObject fright = off(words("fright", 85, 0, rl, 88).gameObject);
@@ -283,7 +274,7 @@ public static partial class Scenes
 		solid("floorPit", 91.5f, -13, 18, 1, rl);
 		solid("wallPit", 100.5f, -6, 1, 14, rl);
 		door2scr lastest = liftDoor("lastestDoor", 88, -11, 3, rl, -11, -7);
-		GameObject buttonL = lsprite("buttonL", 120, -30, rl);
+		GameObject buttonL = sprite("buttonL", 120, -30, rl);
 		box(buttonL, 1, 0.5f, true);
 		GameObject prefab = obj("platform28", 0, 0);
 		add<SpriteRenderer>(prefab);

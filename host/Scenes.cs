@@ -46,6 +46,13 @@ public static partial class Scenes
 		return c;
 	}
 
+	static GameObject sprite(string name, float x, float y, GameObject parent = null, Color? c = null)
+	{
+		GameObject go = obj(name, x, y, parent);
+		add<SpriteRenderer>(go, s => s.color = c ?? Color.white);
+		return go;
+	}
+
 	static GameObject off(GameObject go)
 	{
 		go.SetActive(false);
