@@ -15,7 +15,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) => Engine.destroyQueue.Add(obj);
 		public static T FindObjectOfType<T>() where T : Component =>
-			Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+			Engine.live().OfType<T>().FirstOrDefault();
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject go = ((original as Component)?.gameObject ?? (GameObject)original).Clone(null);

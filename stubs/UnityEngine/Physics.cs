@@ -57,7 +57,7 @@ namespace UnityEngine
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
 		internal static void reset() { gravity = new Vector2(0, -9.81f); touching.Clear(); }
-		static IEnumerable<Collider2D> all() => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider2D>().Where(c => c.live).ToList();
+		static IEnumerable<Collider2D> all() => Engine.live().OfType<Collider2D>().Where(c => c.live).ToList();
 
 		internal static bool overlap(Collider2D a, Collider2D b, float pad)
 		{
@@ -88,7 +88,7 @@ namespace UnityEngine
 		internal static void step(float dt)
 		{
 			List<Collider2D> cols = all().ToList();
-			foreach (Rigidbody2D rb in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody2D>().ToList())
+			foreach (Rigidbody2D rb in Engine.live().OfType<Rigidbody2D>().ToList())
 			{
 				ConstantForce2D cf = rb.GetComponent<ConstantForce2D>();
 				rb.velocity += gravity * rb.gravityScale * dt;

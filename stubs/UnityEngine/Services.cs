@@ -47,7 +47,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5;
-		public static Camera main => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Camera>()
+		public static Camera main => Engine.live().OfType<Camera>()
 			.OrderBy(c => c.tag == "MainCamera" ? 0 : 1).FirstOrDefault();
 		float unit => 2 * orthographicSize / Screen.height;
 		public Vector3 ScreenToWorldPoint(Vector3 p) =>
