@@ -29,11 +29,7 @@ public static partial class Scenes
 
 		GameObject[] texts = new GameObject[2];
 		for (int k = 0; k < 2; k++)
-		{
-			texts[k] = off(obj("text" + k, 14 * k, 2.5f));
-			add<MeshRenderer>(texts[k]);
-			add<TextMesh>(texts[k]);
-		}
+			texts[k] = off(words("text" + k, 14 * k, 2.5f, null, 86 + k, false).gameObject);
 		float[] gx = { 6, 19.5f }, gy = { -1.8f, 2.1f };
 		for (int k = 0; k < 2; k++)
 		{

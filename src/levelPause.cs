@@ -96,6 +96,7 @@ public class levelPause : MonoBehaviour
 		GameObject.Find("_Scriptor").GetComponent<bonusWorldScr>().playSound(0);
 		else
 		GameObject.Find("_Scriptor").GetComponent<worldScr>().playSound(0);
+		isStart = false;
 		isFinish = true;
 	}
 }

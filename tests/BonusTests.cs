@@ -14,9 +14,10 @@ public class BonusTests
 		Game.run("frames 1", "click _Scriptor dRight", "frames 170");
 		Assert.Equal(14, Camera.main.transform.position.x);
 		Assert.True(on("text0") && on("taskalka"));
+		Assert.Equal(LocScr.getText(86), Game.get<TextMesh>("text0").text);
 		Game.run("down @taskalka", "move 19.5 2.5", "frames 60", "up");
 		Assert.False(on("taskalka"));
-		Assert.True(on("text1"));
+		Assert.Equal(LocScr.getText(87), Game.get<TextMesh>("text1").text);
 		Assert.Equal(1, Game.get<Rigidbody2D>("Player").gravityScale);
 		Game.run("frames 40", "click _Scriptor uRight");
 		Assert.Equal(28, Camera.main.transform.position.x);

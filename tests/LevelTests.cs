@@ -40,6 +40,8 @@ public class LevelTests
 		Game.run("click levelPause resumeGame", "frames 15");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(on("levelPause"));
+		Game.run("click _Scriptor clkPause", "frames 3", "click levelPause resumeGame", "frames 20");
+		Assert.True(!on("levelPause") && Time.timeScale == 1);
 		Game.run("click _Scriptor clkRestart");
 		Assert.Equal(2, count("scene 3 loaded"));
 		Game.run("frames 1", "click _Scriptor clkPause", "click levelPause clkMenu");

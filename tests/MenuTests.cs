@@ -9,7 +9,7 @@ using static Game;
 
 public class MenuTests
 {
-	const string ru = "ОПЯТЬ ЭТОТ УРОВЕНЬ", en = "THAT LEVEL AGAIN";
+	static string title(int lang) { LocScr.setLaguage(lang); return LocScr.getText(99); }
 	static bool on(string name) => Game.find(name).activeSelf;
 	static string text(string name) => Game.get<Text>(name).text;
 	static string sprite(string name) => Game.get<Image>(name).sprite.name;
@@ -18,14 +18,14 @@ public class MenuTests
 	public void boot()
 	{
 		Game.start(0, "", "ru_RU.UTF-8");
-		Assert.Equal(ru, text("title"));
+		Assert.Equal(title(1), text("title"));
 		Assert.True(playing("mmusic"));
 		Game.start(0);
-		Assert.Equal(en, text("title"));
+		Assert.Equal(title(0), text("title"));
 		Game.start(0, "lang=0", "ru_RU.UTF-8");
-		Assert.Equal(en, text("title"));
+		Assert.Equal(title(0), text("title"));
 		Game.start(0, "lang=1 sound=0 music=0");
-		Assert.Equal(ru, text("title"));
+		Assert.Equal(title(1), text("title"));
 		Game.run("frames 1", "click _Scriptor clkOptions");
 		Assert.False(playing("mmusic") || playing("UIclick"));
 		Assert.Equal("Off", sprite("sound"));
@@ -122,7 +122,7 @@ public class MenuTests
 		Assert.Equal(1, Game.pref("lang"));
 		Assert.All(new[] { "lang1", "lang2", "lang3" }, b => Assert.Equal("rus", sprite(b)));
 		Game.run("click _Scriptor clkBack", "frames 10");
-		Assert.Equal(ru, text("title"));
+		Assert.Equal(title(1), text("title"));
 		Assert.Equal("start ru", sprite("startText"));
 		Game.run("click _Scriptor clkLang", "click _Scriptor clkMoney");
 		Assert.Equal(0, Game.pref("lang"));
