@@ -137,6 +137,14 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void level6UprightPhone()
+	{
+		Game.start(8);
+		Game.run("frames 1", "click _Scriptor dUp", "frames 100");
+		Assert.Equal(-1.8f, pos("Player").y, 2);
+	}
+
+	[Fact]
 	public void level6Tilt()
 	{
 		Game.start(8);

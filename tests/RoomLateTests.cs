@@ -222,6 +222,20 @@ public class RoomLateTests
 	}
 
 	[Fact]
+	public void stoneFallsPastTheGirl()
+	{
+		Game.start(1, "progress=28");
+		Game.run("frames 2", "click b_right clkRight", "frames 200", "click b_restart clkRestart", "frames 2");
+		Game.run("click b_right clkRight", "frames 112", "click b_up clkUp", "frames 80");
+		Assert.True(Game.find("fright").activeSelf);
+		Assert.Equal(LocScr.getText(88), text("fright"));
+		Assert.Equal(0, Game.get<Rigidbody2D>("Girl").gravityScale);
+		Game.run("frames 150");
+		Assert.False(Game.find("fright").activeSelf);
+		Assert.Equal(1, Game.get<Rigidbody2D>("Girl").gravityScale);
+	}
+
+	[Fact]
 	public void smallHelpers()
 	{
 		Game.start(1, "progress=24");
@@ -249,16 +263,6 @@ public class RoomLateTests
 		Game.run("frames 2");
 		Assert.Equal(-9.81f, Physics2D.gravity.y);
 		Assert.False(Game.find("gravReset").activeSelf);
-		Game.start(1, "progress=27");
-		Game.run("frames 2");
-		put("Girl", 85, -1);
-		Game.find("plank").SetActive(false);
-		Game.run("frames 10");
-		Assert.True(Game.find("fright").activeSelf);
-		Assert.Equal(0, Game.get<Rigidbody2D>("Girl").gravityScale);
-		Game.run("frames 150");
-		Assert.False(Game.find("fright").activeSelf);
-		Assert.Equal(1, Game.get<Rigidbody2D>("Girl").gravityScale);
 		Game.start(1, "progress=5");
 		Game.run("frames 2");
 		put("Player", 10, -3.5f);

@@ -53,7 +53,7 @@ public class RoomTests
 		Assert.True(shook);
 		Assert.Equal(LocScr.getText(9), text("text1"));
 		Assert.Equal(1.48f, pos("rightT").y, 3);
-		Game.run("down @rightT", "move @b_left", "up");
+		Game.run("down @rightT", "move @b_left", "frames 3", "up");
 		Assert.False(on("rightT"));
 		Assert.True(on("b_left"));
 		Assert.Equal(3, Game.pref("progress"));
@@ -70,7 +70,7 @@ public class RoomTests
 		Assert.Equal(0, Time.timeScale);
 		Game.run("down @resume");
 		Assert.Equal(LocScr.getText(12), text("text1"));
-		Game.run("move @b_right", "up");
+		Game.run("move @b_right", "frames 3", "up");
 		Assert.True(on("b_right"));
 		Assert.Equal(4, Game.pref("progress"));
 	}
@@ -186,6 +186,16 @@ public class RoomTests
 		walk("right", 150);
 		Assert.True(RoomUI.block_r);
 		Assert.True(pos("Player").x < 29.2f);
+	}
+
+	[Fact]
+	public void superKeyPushesHero()
+	{
+		start("progress=12");
+		walk("right", 150);
+		Game.run("down @superKey", "move 38 5.6", "frames 80", "up");
+		Assert.True(pos("Player").x > 35);
+		Assert.Equal(13, Game.pref("progress"));
 	}
 
 	[Fact]

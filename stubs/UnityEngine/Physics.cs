@@ -131,7 +131,7 @@ namespace UnityEngine
 			touching = now;
 		}
 
-		static void pushOut(Rigidbody2D rb, Collider2D mine, Collider2D other)
+		static void pushOut(Rigidbody2D rb, Collider2D mine, Collider2D other, bool push = true)
 		{
 			if (!mine.box(out Vector2 amin, out Vector2 amax) || !other.box(out Vector2 bmin, out Vector2 bmax)) return;
 			float left = amax.x - bmin.x, right = bmax.x - amin.x, down = amax.y - bmin.y, up = bmax.y - amin.y;
@@ -140,6 +140,15 @@ namespace UnityEngine
 			Vector3 p = rb.transform.position;
 			if (m == up) { p.y += up; if (rb.velocity.y < 0) rb.velocity.y = 0; }
 			else if (m == down) { p.y -= down; if (rb.velocity.y > 0) rb.velocity.y = 0; }
+			else if (push && other.attachedRigidbody != null)
+			{
+				// A body run into sideways is pushed on, as far as the boxes behind it let it go.
+				other.transform.position += new Vector3(m == left ? left : -right, 0, 0);
+				foreach (Collider2D c in all().Where(c => c.gameObject != other.gameObject && c.gameObject != rb.gameObject && !c.isTrigger))
+					pushOut(other.attachedRigidbody, other, c, false);
+				pushOut(rb, mine, other, false);
+				return;
+			}
 			else if (m == left) { p.x -= left; if (rb.velocity.x > 0) rb.velocity.x = 0; }
 			else { p.x += right; if (rb.velocity.x < 0) rb.velocity.x = 0; }
 			rb.transform.position = p;

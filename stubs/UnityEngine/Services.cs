@@ -27,7 +27,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition;
-		public static Vector3 acceleration;
+		public static Vector3 acceleration = new Vector3(0, -1, 0); // a phone held upright at rest
 		internal static bool held, down, up;
 		internal static HashSet<KeyCode> keys = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>();
 		public static bool GetMouseButton(int button) => held;
