@@ -1,9 +1,8 @@
 // Scene 1, the story room: the shared core and the rooms of stages 0 to 14.
 // Layout: room 1 (stages 0-4) x -9..9 with its floor top at y -4; room 2 (stage 5) x -17..-9; the lift room (stage 6)
 // x -28.3..-17, the lift at x -27.3 rising to a top of y 5.05; the long room (stages 7-14) on a floor at y 5.05 from
-// x -28.3 to 72, stairs up past y 18 at x 60..71. For room-late: the objects are named after their fields;
-// refreshScr is on the "roomScr" object (rs.GetComponent<refreshScr>().objs, 11 slots); rs.floors has 5 slots
-// ([0] and [4] filled here); rs.startPos / rs.camPos / rs.parts have 36 slots (0..14 filled here).
+// x -28.3 to 72, stairs up past y 18 at x 60..71. The scene is built as at stage 0; roomScr restores a saved stage
+// (rs.switched). rs.startPos / rs.camPos / rs.parts have 36 slots (0..14 filled here, the rest in room-late).
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -64,7 +63,6 @@ public static partial class Scenes
 
 	static void room()
 	{
-		int saved = PlayerPrefs.GetInt("progress", 0);
 		Vector2[] starts = {
 			new Vector2(0, -3.5f), new Vector2(0, -3.5f), new Vector2(0, -3.5f), new Vector2(0, -3.5f), new Vector2(0, -3.5f),
 			new Vector2(-10, -3.5f), new Vector2(-25, -3.5f), new Vector2(-25, LY + 0.5f), new Vector2(-25.5f, LY + 0.5f),
@@ -99,7 +97,7 @@ public static partial class Scenes
 			r.floors = new GameObject[5];
 			r.myTextColor = new Color(0.25f, 0.25f, 0.25f);
 		});
-		add<refreshScr>(core, r => r.objs = new GameObject[11]);
+		refreshScr refr = add<refreshScr>(core, r => r.objs = new GameObject[11]);
 
 		// the on-screen controls, the black overlay, the pause and help panels
 		GameObject canvas = ui("RoomUI");
@@ -130,7 +128,7 @@ public static partial class Scenes
 		});
 
 		// the hero, the girl and the corpse
-		Vector2 sp = starts[System.Math.Min(saved, 14)];
+		Vector2 sp = starts[0];
 		GameObject player = obj("Player", sp.x, sp.y, null, "Player");
 		add<SpriteRenderer>(player, s => s.sortingOrder = 10);
 		add<Animator>(player);
@@ -147,7 +145,7 @@ public static partial class Scenes
 		GameObject ggc = obj("girlGroundCheck", 0, -4, girl);
 		GameObject gKey = off(sprite("girlKey", 0, -2.7f, girl));
 		add<girlScr>(girl, g => { g.m_GroundCheck = ggc.transform; g.myKey = gKey; g.speed = 4; g.jumpPower = 400; });
-		if (saved < 20) off(girl);
+		off(girl);
 
 		GameObject corpse = sprite("Corpse", 0, -31);
 		phys(corpse, 0.8f, 0.5f);
@@ -156,7 +154,7 @@ public static partial class Scenes
 		// room 1: the intro, the first buttons, the hidden triangle, the key and its door (stages 0-4)
 		GameObject r1 = obj("room1");
 		solid("floorLow", -10, -4.5f, 40, 1, r1);
-		solid("wallR1", 9.5f, 0, 1, 10, r1);
+		GameObject wallR1 = solid("wallR1", 9.5f, 0, 1, 10, r1);
 		solid("wallL1", -9.5f, 2, 1, 6, r1);
 		GameObject text1 = tmesh("text1", 0, 2.5f, r1);
 		GameObject plats = obj("plats", 0, 0, r1);
@@ -173,7 +171,6 @@ public static partial class Scenes
 		GameObject rightT = sprite("rightT", 2.5f, 4, r1);
 		box(rightT, 0.8f, 0.8f);
 		add<rightT>(rightT);
-		if (saved >= 3) off(rightT);
 		GameObject shaker = obj("shaker", 0, -1.7f, r1);
 		box(shaker, 1.6f, 0.4f, true);
 		add<shaker>(shaker, s => s.rightT = rightT);
@@ -181,7 +178,6 @@ public static partial class Scenes
 		leftT.GetComponent<SpriteRenderer>().enabled = false;
 		box(leftT, 0.8f, 0.8f, true);
 		add<leftT>(leftT, l => l.resume = resume);
-		if (saved >= 4) off(leftT);
 
 		GameObject part3 = off(obj("part3", 0, 0, r1));
 		add<part3>(part3, p => p.id = 2);
@@ -200,7 +196,6 @@ public static partial class Scenes
 		GameObject door6 = rdoor("door6", -17, -2.5f, 3, 6, r2);
 		GameObject key2 = phys(sprite("key2", -13, -3.8f, r2), 0.6f, 0.4f);
 		add<KeyScr>(key2);
-		if (saved > 5) off(key2);
 		spike("spikes", -15.5f, -3.85f, 0, Vector2.zero, r2);
 		GameObject platform = phys(sprite("platform", -12, 0, r2), 2, 0.4f);
 		platform.GetComponent<Rigidbody2D>().gravityScale = 0;
@@ -223,24 +218,22 @@ public static partial class Scenes
 		GameObject dropKey = off(phys(sprite("dropKey", -24, -3.8f, r3), 0.6f, 0.4f));
 		GameObject key1 = phys(sprite("key1", -23.5f, -3.8f, r3), 0.6f, 0.4f);
 		add<KeyScr>(key1);
-		if (saved > 6) off(key1);
 		spike("spikesLift", -17.8f, -3.85f, 1, Vector2.zero, r3);
 		GameObject text3 = tmesh("text3", -22, 2.5f, r3);
 		add<room3scr>(r3, r => { r.button = liftButton; r.lift = lift; r.key = dropKey; r.key1 = key1; r.text = text3; });
 		GameObject floor0 = sprite("floor0", -5, 12, null, Color.black);
 		GameObject floor4 = sprite("floor4", -27.3f, 10, null, Color.black);
-		if (saved >= 7) { off(floor0); off(floor4); }
 		rs.floors[0] = floor0;
 		rs.floors[4] = floor4;
 
 		// the long room (stages 7-14)
 		GameObject r4 = obj("longRoom", 0, LY);
-		solid("floorL", 22.85f, LY - 0.5f, 98.3f, 1, r4);
+		solid("floorL", 22.85f, LY - 0.15f, 98.3f, 0.3f, r4); // thin: the last room's wallL48 is climbed below it
 		GameObject platf = solid("platf", -27.3f, LY - 0.25f, 2, 0.5f, r4);
 		GameObject cover = off(sprite("cover", -22, 9, r4, Color.black));
 		GameObject blackGrad = sprite("blackGrad", -22, 9, r4, Color.black);
 		GameObject text4 = tmesh("text4", -21, 9.5f, r4);
-		GameObject superKey = sprite("superKey", saved <= 8 ? -22 : starts[System.Math.Min(saved, 14)].x - (saved >= 14 ? 3 : 1.5f), saved <= 8 ? 8 : LY + 0.5f, null);
+		GameObject superKey = sprite("superKey", -22, 8);
 		superKey.tag = "super";
 		Rigidbody2D skrb = add<Rigidbody2D>(superKey);
 		box(superKey, 0.6f, 0.6f);
@@ -284,7 +277,6 @@ public static partial class Scenes
 		GameObject wall2 = solid("wall2", 54, LY + 2, 1, 4, w1);
 		GameObject wall1 = off(sprite("wall1", 54, LY + 0.3f, w1));
 		add<wallOne>(w1, w => { w.wall1 = wall1; w.wall2 = wall2; });
-		if (saved >= 14) { off(wall); off(wall2); wall1.SetActive(true); }
 		GameObject btn2 = gbutton("btn2", 58, LY, r4, 14, player);
 		GameObject plat3 = solid("plat3", 60.5f, 13, 0.4f, 15, r4);
 		GameObject text14 = tmesh("text14", 63, 9, r4);
@@ -300,6 +292,9 @@ public static partial class Scenes
 		GameObject[] parts = rs.parts;
 		parts[0] = part1; parts[2] = part3; parts[3] = part4; parts[4] = part5; parts[5] = part6;
 
-		roomLate(rs);
+		rs.floors[2] = wallR1; // it closes the house's h0 by day
+		rs.switched = new[] { rightT, leftT, key2, key1, floor0, floor4, wall, wall2, wall1, plat3, wallR1, girl, floor4, girl };
+		rs.switchAt = new[] { 3, 4, 6, 7, 7, 7, 14, 14, -14, 15, 19, -20, -27, 28 };
+		roomLate(rs, refr, girl, blackImg.gameObject);
 	}
 }

@@ -4,13 +4,10 @@
 // The house (roomHscr, roomScr.floors[3]; entered at 17 or 18, stages 19 to 26 start in it) holds h0 at the origin
 // (room 1's right wall, floors[2], closes it by day) and h2..h6 at x 43 to 151. The last room (roomLscr, stages 27
 // to 35) runs from the pit at x 83..100 leftwards to x -8; its parent is at x -80 (the scripts' local x 155..168).
-using System.Linq;
 using UnityEngine;
 
 public static partial class Scenes
 {
-	static T late<T>() where T : Component => Engine.objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
-
 	// A TextMesh filled by LocText (id < 0 keeps the text).
 	static TextMesh words(string name, float x, float y, GameObject parent, int id, bool my = true)
 	{
@@ -56,20 +53,9 @@ public static partial class Scenes
 		return add<door2scr>(go, d => { d.minmaxY = new Vector2(min, max); d.m_GroundCheck = check; });
 	}
 
-	static void roomLate(roomScr rs)
+	static void roomLate(roomScr rs, refreshScr refr, GameObject girl, GameObject black)
 	{
-		if (rs == null) return;
-		if (rs.parts == null || rs.parts.Length < 36) rs.parts = new GameObject[36];
-		if (rs.startPos == null || rs.startPos.Length < 36) rs.startPos = new Vector2[36];
-		if (rs.camPos == null || rs.camPos.Length < 36) rs.camPos = new Vector2[36];
-		if (rs.floors == null || rs.floors.Length < 5) rs.floors = (rs.floors ?? new GameObject[0]).Concat(new GameObject[5]).Take(5).ToArray();
 		rs.girlPos = new Vector2[36];
-
-		int saved = PlayerPrefs.GetInt("progress", 0);
-		GameObject girl = Commands.find("Girl");
-		refreshScr refr = late<refreshScr>();
-		RoomUI rui = late<RoomUI>();
-		if (refr != null && (refr.objs == null || refr.objs.Length < 11)) refr.objs = new GameObject[11];
 
 		// The hut carries the girl; girlScr asks hutScr every frame, so it lives at the root, in h5's pit.
 		GameObject hut = sprite("hut", 121.8f, -9.2f, null);
@@ -159,16 +145,12 @@ public static partial class Scenes
 		sprite("base", 6, -2.6f, btn20);
 		sprite("cap", 6, -2.3f, btn20);
 		BoxCollider2D btn20box = box(btn20, 1.2f, 0.2f, true);
-		add<gameButtonScr2>(btn20, g => { g.onIn = 20; g.go = btn20box; g.go2 = girl?.GetComponent<BoxCollider2D>(); g.stuff = do20; g.miss = new GameObject[0]; });
+		add<gameButtonScr2>(btn20, g => { g.onIn = 20; g.go = btn20box; g.go2 = girl.GetComponent<BoxCollider2D>(); g.stuff = do20; g.miss = new GameObject[0]; });
 		GameObject crate = sprite("crate", 25.3f, 0.85f, h0);
 		add<Rigidbody2D>(crate);
 		box(crate, 1, 1);
 		solid("shelfH0", 25.3f, -0.15f, 2, 0.3f, h0);
-		if (girl != null)
-		{
-			GameObject mark = sprite("girlMark", 0, 0, h0);
-			add<followToScr>(mark, f => { f.target = girl; f.glitch = new Vector2(0, 1.2f); });
-		}
+		add<followToScr>(sprite("girlMark", 0, 0, h0), f => { f.target = girl; f.glitch = new Vector2(0, 1.2f); });
 
 		GameObject h2 = obj("h2", 0, 0, house);
 		solid("floorH2", 52.5f, -1, 19, 1, h2);
@@ -281,26 +263,9 @@ public static partial class Scenes
 		box(prefab, 2, 0.4f);
 		add<platform2scr>(prefab);
 		Engine.prefab(prefab);
-		add<roomLscr>(rl, r => { r.lastText = lastText; r.platform = prefab; r.platform30 = p30; r.corpse = deadBody; r.gr = gr; r.lastDoor = lastDoor; r.black = rui?.black?.gameObject ?? off(obj("lastBlack")); r.gbText = gbText; r.girl = girl; r.grad = grad; r.buttonL = buttonL; r.rooms = new[] { rooms0 }; r.refr = refr; r.lastestDoor = lastest; });
+		add<roomLscr>(rl, r => { r.lastText = lastText; r.platform = prefab; r.platform30 = p30; r.corpse = deadBody; r.gr = gr; r.lastDoor = lastDoor; r.black = black; r.gbText = gbText; r.girl = girl; r.grad = grad; r.buttonL = buttonL; r.rooms = new[] { rooms0 }; r.refr = refr; r.lastestDoor = lastest; });
 
-		if (refr != null)
-		{
-			refr.objs[0] = crate;
-			refr.objs[1] = door23;
-			refr.objs[2] = door26;
-			refr.objs[3] = key26;
-			refr.objs[4] = stone;
-			refr.objs[5] = plank;
-			for (int i = 0; i < 4; i++) refr.objs[6 + i] = ws[i];
-			refr.objs[10] = lamp;
-		}
-
-		// Room 1's right wall closes the house's h0 by day; entering at night (stage 19) hides it.
-		GameObject wallR1 = Commands.find("wallR1");
-		if (rs.floors[2] == null) rs.floors[2] = wallR1;
-		if (saved >= 19 && wallR1 != null) off(wallR1);
-		// From stage 28 the girl is gone until the pit brings her back.
-		if (saved >= 28 && girl != null) off(girl);
+		refr.objs = new[] { crate, door23, door26, key26, stone, plank, ws[0], ws[1], ws[2], ws[3], lamp };
 		rs.floors[3] = house;
 		for (int i = 19; i <= 26; i++) rs.parts[i] = house;
 		for (int i = 27; i <= 35; i++) rs.parts[i] = rl;

@@ -26,6 +26,7 @@ public class PlayerScr : MonoBehaviour
 	private Animator animator;
 
 	float maxSpeed = 9f;
+	float diedAt = -1; // a death may respawn twice in its frame (shapeScr, then refreshScr); the corpse lies where it began
 
 	void Awake()
 	{
@@ -173,8 +174,11 @@ public class PlayerScr : MonoBehaviour
 
 	public void die(Vector2 p)
 	{
-		CorpseScr.instance.transform.position = tr.position;
-		CorpseScr.instance.gameObject.SetActive(true);
+		if (diedAt != Time.time) {
+			CorpseScr.instance.transform.position = tr.position;
+			CorpseScr.instance.gameObject.SetActive(true);
+		}
+		diedAt = Time.time;
 		goStop();
 		rb.velocity = new Vector2(0, 0);
 		Set(p.x, p.y);

@@ -14,6 +14,8 @@ public class roomScr : MonoBehaviour
 	public Vector2[] camPos; // the camera's point at each stage
 	public Vector2[] girlPos; // the girl's start point at stages 20 to 27
 	public GameObject[] floors;
+	public GameObject[] switched; // objects switched on (switchAt < 0) or off when the story reaches a stage
+	public int[] switchAt;
 	public Color myTextColor;
 	public bool isBoy = true;
 	public Vector2 camVec;
@@ -28,6 +30,12 @@ public class roomScr : MonoBehaviour
 	{
 		if (MyConst.music == 0)
 			music.Stop();
+		// a resumed story: what the stages before it switched, and the super key beside the hero's start
+		for (int n = 1; n < progress; n++)
+			switchFor(n);
+		Vector2 k = startPos[progress < 14 ? progress : 14];
+		if (progress > 8)
+			superKeyScr.instance.Set(k.x - (progress >= 14 ? 3 : 1.5f), k.y);
 		loadlLevel(progress);
 	}
 
@@ -58,6 +66,15 @@ public class roomScr : MonoBehaviour
 		nowRoom = n < 5 ? 0 : n == 5 ? 1 : n == 6 ? 2 : n < 15 ? 3 : n < 20 ? 4 : n < 27 ? 5 : 6;
 		if (parts[n] != null)
 			parts[n].SetActive(true);
+		SetCam(camPos[n].x, camPos[n].y);
+		switchFor(n);
+	}
+
+	void switchFor(int n)
+	{
+		for (int i = 0; i < switched.Length; i++)
+			if (Mathf.Abs(switchAt[i]) == n)
+				switched[i].SetActive(switchAt[i] < 0);
 	}
 
 	public void plus()
@@ -77,7 +94,6 @@ public class roomScr : MonoBehaviour
 		p.rb.velocity = new Vector2(0, 0);
 		p.rb.gravityScale = 1f;
 		p.Set(startPos[n].x, startPos[n].y);
-		SetCam(camPos[n].x, camPos[n].y);
 		RoomUI.instance.setMode(n < 2 ? 0 : n == 2 ? 1 : n == 3 ? 2 : (n >= 20 && n <= 26) ? 4 : 3);
 		if (parts[n] != null)
 			parts[n].SetActive(false);

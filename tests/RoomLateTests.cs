@@ -179,16 +179,16 @@ public class RoomLateTests
 		Assert.Equal(3, Engine.objects.FindAll(o => o.name == "platform28").Count);
 		Game.run("frames 360");
 		Assert.Empty(Engine.objects.FindAll(o => o.name == "platform28"));
-		put("Player", 50, 1.7f);
-		Game.run("frames 2", "tilt -1 0", "frames 2");
-		Assert.Equal(1, PlayerScr.instance.gameSide);
-		Game.run("tilt 1 0", "frames 2");
+		put("Player", 55, 1.7f);
+		Game.run("frames 2", "tilt 1 0", "frames 2");
 		Assert.Equal(2, PlayerScr.instance.gameSide);
-		put("Player", 39, -1.8f);
-		Game.run("frames 2");
+		Game.run("tilt -1 0", "frames 60");
+		Assert.Equal(1, PlayerScr.instance.gameSide);
+		Game.run("click b_left clkLeft", "frames 120", "click b_left clkStop");
+		Assert.Equal(30, roomScr.progress);
 		Assert.Equal(0, PlayerScr.instance.gameSide);
 		Assert.Equal(Vector2.zero, PlayerScr.instance.cf.force);
-		Game.run("tilt 0 0", "frames 180");
+		Game.run("tilt 0 0", "frames 220");
 		Assert.False(Game.find("platform30").activeSelf);
 		put("Player", 12, -1.8f);
 		Game.run("frames 2", "click b_left clkLeft", "click b_right clkRight", "frames 50", "click b_right clkStop");
@@ -204,18 +204,18 @@ public class RoomLateTests
 	[Fact]
 	public void pitEndingLoadsTheEnd()
 	{
-		Game.start(1, "progress=28");
-		Game.run("frames 2");
-		put("Player", 84, -5);
-		Game.run("frames 60");
+		Game.start(1, "progress=27");
+		Game.run("frames 2", "click b_left clkLeft", "frames 120", "click b_left clkStop");
+		Assert.Equal(28, roomScr.progress);
+		Assert.False(on("Girl"));
+		Assert.Equal(new Vector3(64, 0, -10), pos("Main Camera"));
+		Game.run("click b_right clkRight", "frames 300", "click b_right clkStop");
 		Assert.True(Game.find("b_change").activeSelf);
 		Assert.False(Game.get<AudioSource>("music").isPlaying);
 		Assert.Equal(85, pos("Girl").x, 1);
 		Game.run("click roomL lldooropen", "frames 60");
 		Assert.Equal(-7, pos("lastestDoor").y, 1);
-		put("Player", 92, -12);
-		put("Girl", 90, -12);
-		Game.run("frames 40");
+		Game.run("click b_change clkChange", "click b_right clkRight", "frames 100");
 		Assert.DoesNotContain("scene 2 loaded", Game.printed);
 		Game.run("frames 50");
 		Assert.Contains("scene 2 loaded", Game.printed);

@@ -110,6 +110,7 @@ public class RoomTests
 		Assert.False(on("myKey"));
 		Assert.Equal(5, Game.pref("progress"));
 		Assert.Equal(LocScr.getText(14), text("text2"));
+		Assert.Equal(new Vector3(-13, 0, -10), pos("Main Camera"));
 		// roomScr.plus saved the stage; a restart (loadlLevel) puts the hero at its start
 		Game.run("click RoomUI clkRestart", "frames 1");
 		Assert.Equal(new Vector3(-10, -3.5f, 0), pos("Player"));
@@ -221,6 +222,19 @@ public class RoomTests
 	}
 
 	[Fact]
+	public void resumedAsReachedInPlay()
+	{
+		Game.start(1, "progress=30");
+		Game.run("frames 2");
+		Assert.False(on("rightT") || on("leftT") || on("key2") || on("key1") || on("floor0") || on("wall") || on("wall2") || on("plat3") || on("wallR1") || on("Girl"));
+		Assert.True(on("wall1") && on("floor4"));
+		Assert.Equal(new Vector3(32, 0, -10), pos("Main Camera"));
+		Game.start(1, "progress=27");
+		Game.run("frames 2");
+		Assert.Equal(78.5f, pos("Girl").x);
+	}
+
+	[Fact]
 	public void deaths()
 	{
 		start("progress=5");
@@ -233,7 +247,7 @@ public class RoomTests
 		walk("right", 130);
 		Assert.Equal(new Vector3(-20, 5.55f, 0), pos("Player"));
 		Assert.Equal(-20, pos("superKey").x);
-		Assert.True(on("Corpse"));
+		Assert.Equal(-15, pos("Corpse").x, 0);
 		// dieId 1: the lift room reset
 		start("progress=6");
 		walk("right", 130);
