@@ -9,21 +9,13 @@ public static partial class Scenes
 	// What the shared builder made, for each level's own part (and the bonus world) to wire to.
 	class LevelCore
 	{
-		public GameObject scriptor, player, girl, canvas, bLeft, bRight, bJump, pauseB, hintB, spikes, ground, wallL, wallR;
+		public GameObject scriptor, player, girl, canvas, bLeft, bRight, bJump, pauseB, hintB, wallL;
 		public Camera cam;
 		public worldScr ws;
 		public levelUI lui;
 		public lvlPlayerScr lps;
 		public levelEndBg leb;
 		public AudioSource click, music;
-	}
-
-	static GameObject lvButton(string name, float x, float y, GameObject parent)
-	{
-		GameObject go = ui(name, x, y, parent);
-		add<Image>(go);
-		add<Button>(go);
-		return go;
 	}
 
 	// A sound that plays on load, as a scene's music does (playOnAwake).
@@ -56,26 +48,26 @@ public static partial class Scenes
 		c.lps = add<lvlPlayerScr>(c.player, p => { p.speed = 4; p.jumpPower = 400; p.m_GroundCheck = check.transform; });
 
 		c.canvas = ui("Canvas");
-		c.bLeft = lvButton("bLeft", 150, 150, c.canvas);
-		c.bRight = lvButton("bRight", 400, 150, c.canvas);
-		c.bJump = lvButton("bJump", 1770, 150, c.canvas);
-		c.pauseB = lvButton("pauseB", 1820, 1000, c.canvas);
-		c.hintB = lvButton("hintB", 1680, 1000, c.canvas);
+		c.bLeft = button("bLeft", 150, 150, c.canvas);
+		c.bRight = button("bRight", 400, 150, c.canvas);
+		c.bJump = button("bJump", 1770, 150, c.canvas);
+		c.pauseB = button("pauseB", 1820, 1000, c.canvas);
+		c.hintB = button("hintB", 1680, 1000, c.canvas);
 		GameObject black = off(ui("uiBlack", 960, 540, c.canvas));
 		add<Image>(black, i => i.color = Color.black);
 		// The pause panel waits above the screen's top and slides 280 px down (levelPause).
 		GameObject pause = off(ui("levelPause", 960, 1100, c.canvas));
 		add<Image>(pause);
-		foreach (string b in new[] { "bMenu", "bResume", "bSound", "bMusic" }) lvButton(b, 960, 1100, pause);
+		foreach (string b in new[] { "bMenu", "bResume", "bSound", "bMusic" }) button(b, 960, 1100, pause);
 		add<levelPause>(pause, p => p.pauseBlock = pause);
 		GameObject ask = off(ui("askWindow", 960, 540, c.canvas));
 		add<Image>(ask);
 		add<Text>(ui("askText", 960, 640, ask), t => t.text = "?");
-		GameObject no = lvButton("b_no", 760, 400, ask), yes = lvButton("b_yes", 1160, 400, ask);
+		GameObject no = button("b_no", 760, 400, ask), yes = button("b_yes", 1160, 400, ask);
 		GameObject help = off(ui("helpWindow", 960, 540, c.canvas));
 		add<Image>(help);
 		Text helpText = add<Text>(ui("helpText", 960, 640, help));
-		GameObject ok = lvButton("b_ok", 760, 400, help), skip = lvButton("b_skip", 1160, 400, help);
+		GameObject ok = button("b_ok", 760, 400, help), skip = button("b_skip", 1160, 400, help);
 
 		c.ws = add<worldScr>(c.scriptor, w => { w.boy = c.lps; w.leb = c.leb; w.sClick = c.click; w.sMusic = c.music; });
 		own?.Invoke(c.scriptor);
@@ -91,16 +83,16 @@ public static partial class Scenes
 	// which put the boy back at his start.
 	static void levelWorld(LevelCore c, float gl, float gr, float gx, float gy, float sx, float sy, float sw, float sh, bool ghost = true)
 	{
-		c.ground = solid("ground", (gl + gr) / 2, -3.45f, gr - gl, 2.1f);
+		solid("ground", (gl + gr) / 2, -3.45f, gr - gl, 2.1f);
 		c.wallL = solid("wallL", -8.5f, 0, 1, 20);
-		c.wallR = solid("wallR", 8.5f, 0, 1, 20);
+		solid("wallR", 8.5f, 0, 1, 20);
 		c.girl = sprite("Girl", gx, gy);
 		box(c.girl, 1, 1.2f, true);
 		if (ghost) c.ws.girl = add<lvlGhostGirl>(c.girl);
-		c.spikes = sprite("spikes", sx, sy);
-		box(c.spikes, sw, sh, true);
+		GameObject spikes = sprite("spikes", sx, sy);
+		box(spikes, sw, sh, true);
 		Vector3 p = c.player.transform.position;
-		add<levelShape>(c.spikes, s => s.res = new Vector2(p.x, p.y));
+		add<levelShape>(spikes, s => s.res = new Vector2(p.x, p.y));
 	}
 
 	static void level(int n)
@@ -208,7 +200,7 @@ public static partial class Scenes
 		solid("darkL", 2.5f, 0, 0.1f, 10, black);
 		solid("darkR", 3.45f, 0, 0.1f, 10, black);
 		GameObject light = off(sprite("light", 0, 0));
-		GameObject bLight = lvButton("bLight", 960, 1000, c.canvas);
+		GameObject bLight = button("bLight", 960, 1000, c.canvas);
 
 		someStuffmove[] moves = new someStuffmove[4];
 		string[] mn = { "wagon1", "wagon2", "mus", "sou" };
@@ -230,7 +222,7 @@ public static partial class Scenes
 
 		GameObject door = sprite("door", -7.2f, -1.6f);
 		box(door, 1, 2, true);
-		GameObject bDoor = off(lvButton("bDoor", 200, 500, c.canvas)), doorOpen = off(sprite("doorOpen", -7.2f, -1.6f));
+		GameObject bDoor = off(button("bDoor", 200, 500, c.canvas)), doorOpen = off(sprite("doorOpen", -7.2f, -1.6f));
 		add<lastLevelDoor>(door, d => { d.but = bDoor; d.g1 = doorOpen; d.gos = new[] { c.bLeft, c.bRight, c.bJump, c.pauseB, c.hintB }; });
 		GameObject tile = sprite("colorTile", -5.2f, -2.3f);
 		box(tile, 1, 0.3f, true);
@@ -259,7 +251,7 @@ public static partial class Scenes
 		GameObject bg2 = sprite("levelEndBg2", 0, 0, c.cam.gameObject);
 		GameObject post = off(ui("post", 960, 540, c.canvas));
 		add<Image>(post);
-		lvButton("bRestart", 960, 400, post);
+		button("bRestart", 960, 400, post);
 		LevelEndBg2 leb2 = add<LevelEndBg2>(bg2, l => { l.sr = new[] { bg2.GetComponent<SpriteRenderer>() }; l.post = post; });
 
 		GameObject anim = off(obj("anim"));

@@ -6,24 +6,10 @@ public static partial class Scenes
 {
 	static void menu()
 	{
-		GameObject image(string name, float x, float y, GameObject parent, string sprite = null)
-		{
-			GameObject go = ui(name, x, y, parent);
-			add<Image>(go, i => i.sprite = new Sprite { name = sprite ?? name });
-			return go;
-		}
-
 		GameObject text(string name, float x, float y, GameObject parent, string s = "")
 		{
 			GameObject go = ui(name, x, y, parent);
 			add<Text>(go, t => t.text = s);
-			return go;
-		}
-
-		GameObject button(string name, float x, float y, GameObject parent, string sprite = null)
-		{
-			GameObject go = image(name, x, y, parent, sprite);
-			add<Button>(go);
 			return go;
 		}
 

@@ -27,21 +27,37 @@ public static partial class Scenes
 		return go;
 	}
 
-	static GameObject rdoor(string name, float x, float y, float h, int doProgress, GameObject parent = null)
+	// A TextMesh filled by LocText (id < 0 keeps the text).
+	static TextMesh words(string name, float x, float y, GameObject parent, int id, bool my = true)
+	{
+		GameObject go = tmesh(name, x, y, parent);
+		add<LocText>(go, l => { l.id = id; l.isMyText = my; });
+		return go.GetComponent<TextMesh>();
+	}
+
+	// A door (roomDoor): child 0 closed, child 1 open.
+	static GameObject door(string name, float x, float y, float w, float h, GameObject parent, int doProgress = 0)
 	{
 		GameObject go = obj(name, x, y, parent);
 		sprite("closed", x, y, go);
 		off(sprite("open", x, y, go));
-		box(go, 1, h);
+		box(go, w, h);
 		add<roomDoor>(go, d => d.doProgress = doProgress);
 		return go;
 	}
 
-	static GameObject spike(string name, float x, float y, int dieId, Vector2 respawn, GameObject parent = null)
+	static GameObject spikes(string name, float x, float y, float w, float h, GameObject parent, int dieId, Vector2 respawn)
 	{
 		GameObject go = sprite(name, x, y, parent);
-		box(go, 1, 0.3f, true);
+		box(go, w, h, true);
 		add<shapeScr>(go, s => { s.dieId = dieId; s.respawn = respawn; });
+		return go;
+	}
+
+	static GameObject key(string name, float x, float y, GameObject parent)
+	{
+		GameObject go = phys(sprite(name, x, y, parent), 0.6f, 0.4f);
+		add<KeyScr>(go);
 		return go;
 	}
 
@@ -52,14 +68,6 @@ public static partial class Scenes
 		return go;
 	}
 
-	static GameObject uibtn(string name, float x, float y, GameObject parent, bool forward = true)
-	{
-		GameObject go = ui(name, x, y, parent);
-		add<Image>(go);
-		add<Button>(go);
-		if (forward) add<gameUIscr>(go);
-		return go;
-	}
 
 	static void room()
 	{
@@ -101,20 +109,19 @@ public static partial class Scenes
 
 		// the on-screen controls, the black overlay, the pause and help panels
 		GameObject canvas = ui("RoomUI");
-		GameObject bLeft = uibtn("b_left", 150, 150, canvas);
-		GameObject bRight = uibtn("b_right", 400, 150, canvas);
-		GameObject bUp = uibtn("b_up", 1770, 150, canvas);
-		GameObject bChange = uibtn("b_change", 1770, 420, canvas, false);
-		GameObject bRestart = uibtn("b_restart", 1770, 960, canvas, false);
-		uibtn("b_pause", 150, 960, canvas);
-		uibtn("b_help", 330, 960, canvas);
+		GameObject bLeft = button("b_left", 150, 150, canvas);
+		GameObject bRight = button("b_right", 400, 150, canvas);
+		GameObject bUp = button("b_up", 1770, 150, canvas);
+		GameObject bChange = button("b_change", 1770, 420, canvas);
+		GameObject bRestart = button("b_restart", 1770, 960, canvas);
+		foreach (GameObject b in new[] { bLeft, bRight, bUp, button("b_pause", 150, 960, canvas), button("b_help", 330, 960, canvas) }) add<gameUIscr>(b);
 		GameObject blackUI = off(ui("blackUI", 960, 540, canvas));
 		Image blackImg = add<Image>(blackUI, i => i.color = Color.black);
 		GameObject pause = off(ui("pause", 960, 540, canvas));
 		GameObject pauseBlock = ui("pauseBlock", 960, 1240, pause);
 		add<Image>(pauseBlock);
-		GameObject resume = uibtn("resume", 960, 1040, pauseBlock, false);
-		uibtn("menu", 960, 1160, pauseBlock, false);
+		GameObject resume = button("resume", 960, 1040, pauseBlock);
+		button("menu", 960, 1160, pauseBlock);
 		add<PauseSceneScr>(pause, p => p.pauseBlock = pauseBlock);
 		GameObject help = off(ui("help", 960, 540, canvas));
 		GameObject helpText = ui("helpText", 960, 540, help);
@@ -184,19 +191,18 @@ public static partial class Scenes
 		GameObject part4 = off(obj("part4", 0, 0, r1));
 		add<part4>(part4, p => p.id = 3);
 		GameObject fakeKey = sprite("fakeKey", -5.74f, 4.5f, r1);
-		GameObject door5 = rdoor("door", -9.5f, -2.5f, 3, 5, r1);
+		GameObject door5 = door("door", -9.5f, -2.5f, 1, 3, r1, 5);
 		GameObject part5 = off(obj("part5", 0, 0, r1));
-		add<KeyScr>(phys(sprite("key", 7.5f, -3.8f, part5), 0.6f, 0.4f));
+		key("key", 7.5f, -3.8f, part5);
 
 		// room 2 (stage 5)
 		GameObject r2 = obj("room2", -13, 0);
 		GameObject text2 = tmesh("text2", -13, 2.5f, r2);
 		add<room2scr>(r2, r => r.text = text2);
 		solid("wallL2", -17, 2, 1, 6, r2);
-		GameObject door6 = rdoor("door6", -17, -2.5f, 3, 6, r2);
-		GameObject key2 = phys(sprite("key2", -13, -3.8f, r2), 0.6f, 0.4f);
-		add<KeyScr>(key2);
-		spike("spikes", -15.5f, -3.85f, 0, Vector2.zero, r2);
+		GameObject door6 = door("door6", -17, -2.5f, 1, 3, r2, 6);
+		GameObject key2 = key("key2", -13, -3.8f, r2);
+		spikes("spikes", -15.5f, -3.85f, 1, 0.3f, r2, 0, Vector2.zero);
 		GameObject platform = phys(sprite("platform", -12, 0, r2), 2, 0.4f);
 		platform.GetComponent<Rigidbody2D>().gravityScale = 0;
 		add<liftScr2>(platform, l => l.minMaxY = new Vector2(-2.5f, 2));
@@ -216,9 +222,8 @@ public static partial class Scenes
 		add<liftShape>(ls, l => l.restartPos = new Vector2(-25, -3.5f));
 		GameObject liftButton = gbutton("button", -20, -4, r3, 6);
 		GameObject dropKey = off(phys(sprite("dropKey", -24, -3.8f, r3), 0.6f, 0.4f));
-		GameObject key1 = phys(sprite("key1", -23.5f, -3.8f, r3), 0.6f, 0.4f);
-		add<KeyScr>(key1);
-		spike("spikesLift", -17.8f, -3.85f, 1, Vector2.zero, r3);
+		GameObject key1 = key("key1", -23.5f, -3.8f, r3);
+		spikes("spikesLift", -17.8f, -3.85f, 1, 0.3f, r3, 1, Vector2.zero);
 		GameObject text3 = tmesh("text3", -22, 2.5f, r3);
 		add<room3scr>(r3, r => { r.button = liftButton; r.lift = lift; r.key = dropKey; r.key1 = key1; r.text = text3; });
 		GameObject floor0 = sprite("floor0", -5, 12, null, Color.black);
@@ -240,23 +245,18 @@ public static partial class Scenes
 		add<superKeyScr>(superKey, k => { k.rb = skrb; k.tr = superKey.transform; });
 		int[] signs = { 20, 21, 23, 24, 25 };
 		float[] signX = { -20, -6, 30, 38, 50 };
-		for (int i = 0; i < signs.Length; i++)
-		{
-			int id = signs[i];
-			add<LocText>(tmesh("sign" + id, signX[i], LY + 4, r4), t => { t.id = id; t.isMyText = true; });
-		}
-		spike("spikes2", -14, LY + 0.15f, 2, new Vector2(-20, LY + 0.5f), r4);
+		for (int i = 0; i < signs.Length; i++) words("sign" + signs[i], signX[i], LY + 4, r4, signs[i]);
+		spikes("spikes2", -14, LY + 0.15f, 1, 0.3f, r4, 2, new Vector2(-20, LY + 0.5f));
 		GameObject ledge = solid("ledge10", -1, LY + 2.5f, 2, 1, r4);
 		GameObject button10 = gbutton("button10", -1, LY + 3, r4, 10, player);
 		GameObject plat2 = solid("plat2", -3.05f, LY + 2, 2, 0.3f, r4);
-		GameObject notSign = tmesh("notSign", 8, LY + 2.5f, r4);
-		add<LocText>(notSign, t => { t.id = 22; t.isMyText = true; });
+		GameObject notSign = words("notSign", 8, LY + 2.5f, r4, 22).gameObject;
 		GameObject not = off(sprite("not", 8, LY + 3.5f, notSign));
 		GameObject isT = tmesh("NOT", 9.5f, LY + 2, notSign);
 		box(isT, 1.2f, 0.6f, true);
 		add<isTouch>(isT);
-		GameObject door2 = rdoor("door2", 12, LY + 2, 4, 0, r4);
-		spike("spikes3", 24, LY + 2.2f, 2, new Vector2(20, LY + 0.5f), r4);
+		GameObject door2 = door("door2", 12, LY + 2, 1, 4, r4);
+		spikes("spikes3", 24, LY + 2.2f, 1, 0.3f, r4, 2, new Vector2(20, LY + 0.5f));
 		GameObject wall = sprite("wall", 40, LY + 2.5f, r4);
 		box(wall, 1, 5);
 		add<blockDestroy>(wall, b =>

@@ -8,42 +8,6 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	// A TextMesh filled by LocText (id < 0 keeps the text).
-	static TextMesh words(string name, float x, float y, GameObject parent, int id, bool my = true)
-	{
-		GameObject go = tmesh(name, x, y, parent);
-		add<LocText>(go, l => { l.id = id; l.isMyText = my; });
-		return go.GetComponent<TextMesh>();
-	}
-
-	static GameObject lspikes(string name, float x, float y, float w, float h, GameObject parent, int dieId, float rx, float ry)
-	{
-		GameObject go = sprite(name, x, y, parent);
-		box(go, w, h, true);
-		add<shapeScr>(go, s => { s.dieId = dieId; s.respawn = new Vector2(rx, ry); });
-		return go;
-	}
-
-	static GameObject lateKey(string name, float x, float y, GameObject parent)
-	{
-		GameObject go = sprite(name, x, y, parent);
-		add<Rigidbody2D>(go);
-		box(go, 0.6f, 0.4f);
-		add<KeyScr>(go);
-		return go;
-	}
-
-	// A door that opens with a carried key (roomDoor): child 0 closed, child 1 open.
-	static GameObject keyDoor(string name, float x, float y, float w, float h, GameObject parent)
-	{
-		GameObject go = obj(name, x, y, parent);
-		sprite("closed", x, y, go);
-		off(sprite("open", x, y, go));
-		box(go, w, h);
-		add<roomDoor>(go);
-		return go;
-	}
-
 	// A door moved by door2scr between local y (or x) min and max; its ground check is at its bottom edge.
 	static door2scr liftDoor(string name, float x, float y, float h, GameObject parent, float min, float max)
 	{
@@ -78,7 +42,7 @@ public static partial class Scenes
 		solid("floor5R", 74.1f, 18.7f, 5.8f, 0.6f, r5);
 		solid("wall5L", 58, 20.9f, 1, 4.2f, r5);
 		solid("ledge5", 54.75f, 22.5f, 7.5f, 1, r5);
-		lspikes("spikes5", 51.5f, 23.3f, 1, 0.6f, r5, 4, 61.3f, 19.4f);
+		spikes("spikes5", 51.5f, 23.3f, 1, 0.6f, r5, 4, new Vector2(61.3f, 19.4f));
 		TextMesh text5 = words("text5", 64, 22.5f, r5, -1, false);
 		GameObject fire1 = off(sprite("fire1", 65, 15, r5));
 		GameObject fire = off(sprite("fire", 65, 19.33f, r5));
@@ -91,7 +55,7 @@ public static partial class Scenes
 		GameObject rain = off(sprite("rain", 63, 22, r5));
 		GameObject nofire = off(sprite("nofire", 65, 19, r5));
 		GameObject keyPlace = obj("keyPlace", 48, 23, r5);
-		GameObject key5 = lateKey("key5", 55, 23.2f, keyPlace);
+		GameObject key5 = key("key5", 55, 23.2f, keyPlace);
 		GameObject sunset = sprite("sunset", 67, 21, r5, new Color(0, 0, 0, 0));
 		GameObject sky = obj("sky", 67, 14.5f, r5);
 		sky.transform.rotation = Quaternion.Euler(0, 0, 90);
@@ -169,8 +133,8 @@ public static partial class Scenes
 		solid("floorH3", 71, -2, 17, 1, h3);
 		solid("wallH3", 62.25f, 2, 0.5f, 8, h3);
 		words("text23", 70, 3.5f, h3, 39);
-		GameObject keyOn23 = lateKey("keyOn23", 67, 1.2f, h3);
-		GameObject door23 = keyDoor("door23", 74, 0, 0.5f, 3, h3);
+		GameObject keyOn23 = key("keyOn23", 67, 1.2f, h3);
+		GameObject door23 = door("door23", 74, 0, 0.5f, 3, h3);
 
 		GameObject h4 = obj("h4", 0, 0, house);
 		solid("floorH4", 97, -2, 19, 1, h4);
@@ -212,21 +176,21 @@ public static partial class Scenes
 		solid("wallH6", 130.5f, 2, 1, 10, h6);
 		solid("wallH6R", 151.5f, -3, 1, 14, h6);
 		words("text26", 141, 3, h6, 45);
-		GameObject key26 = lateKey("key26", 140, -1.9f, h6);
-		GameObject door26 = keyDoor("door26", 148, -2.7f, 2, 1, h6);
+		GameObject key26 = key("key26", 140, -1.9f, h6);
+		GameObject door26 = door("door26", 148, -2.7f, 2, 1, h6);
 
 		add<roomHscr>(house, r => { r.vDay = vDay; r.vNight = vNight; r.h0 = h0; r.h2 = h2; r.h3 = h3; r.h4 = h4; r.h5 = h5; r.h6 = h6; r.girl = girl; r.keyOn23 = keyOn23; r.girlImage = girlImage; r.text20 = text20; r.text21 = text21; r.text1 = tomb; r.text2 = text2; r.sCls = sound("sCls", house); r.sOpn = sound("sOpn", house); });
 
 		// ---- The last room (stages 27 to 35) and the pit ending ----
 		GameObject rl = off(obj("roomL", -80, 0));
 		solid("floorLA", 76.5f, -7.65f, 13, 10.7f, rl);
-		lspikes("spikesL28", 64, -5.8f, 12, 0.6f, rl, 5, 73, -1.6f);
+		spikes("spikesL28", 64, -5.8f, 12, 0.6f, rl, 5, new Vector2(73, -1.6f));
 		solid("floorLgap", 64, -7, 12, 1, rl);
 		solid("ledgeL", 49, -2.7f, 18, 7.6f, rl);
 		solid("floorLC", 16, -2.8f, 48, 1, rl);
 		GameObject p30 = sprite("platform30", 30, 0.7f, rl);
 		box(p30, 1, 6);
-		lspikes("spikesL30", 30, 4, 1, 0.5f, rl, 6, 34, -1.6f);
+		spikes("spikesL30", 30, 4, 1, 0.5f, rl, 6, new Vector2(34, -1.6f));
 		GameObject gc = obj("gravReset", 39, -1.5f, rl);
 		box(gc, 1, 1.5f, true);
 		add<GravityChangerScr>(gc, g => g.side = 0);

@@ -1,6 +1,7 @@
 // The scenes, built in code as the engine would load them, and the helpers that make an object in one line.
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class Scenes
 {
@@ -36,6 +37,21 @@ public static partial class Scenes
 		GameObject go = new GameObject(name, typeof(RectTransform));
 		go.transform.parent = parent?.transform;
 		go.transform.position = new Vector3(x, y, 0);
+		return go;
+	}
+
+	// A UI image (its sprite named after it unless given) and a UI button.
+	static GameObject image(string name, float x, float y, GameObject parent, string sprite = null)
+	{
+		GameObject go = ui(name, x, y, parent);
+		add<Image>(go, i => i.sprite = new Sprite { name = sprite ?? name });
+		return go;
+	}
+
+	static GameObject button(string name, float x, float y, GameObject parent, string sprite = null)
+	{
+		GameObject go = image(name, x, y, parent, sprite);
+		add<Button>(go);
 		return go;
 	}
 

@@ -184,7 +184,7 @@ namespace UnityEngine.Purchasing
 
 		public void RestoreTransactions(Action<bool> callback)
 		{
-			callback(true);
+			callback(false);
 		}
 	}
 }

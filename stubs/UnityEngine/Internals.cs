@@ -1,3 +1,2 @@
-// The engine's part: the host and the tests reach the engine's internals (saved settings, input state).
+// The engine's part: the host reaches the engine's internals (saved settings, input state).
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("host")]
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("tests")]

@@ -34,7 +34,6 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public int layer;
 		public readonly Transform transform;
 		internal readonly List<Component> components = new List<Component>();
 		bool activeSelfValue = true;
@@ -76,14 +75,13 @@ namespace UnityEngine
 			Engine.added(c);
 			return c;
 		}
-		public bool CompareTag(string t) => tag == t;
 
 		public static GameObject Find(string name) =>
 			Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && !o.destroyed);
 
 		internal GameObject Clone(Transform parent)
 		{
-			GameObject go = new GameObject(name, transform is RectTransform) { tag = tag, layer = layer, activeSelfValue = activeSelfValue };
+			GameObject go = new GameObject(name, transform is RectTransform) { tag = tag, activeSelfValue = activeSelfValue };
 			go.transform.copyFrom(transform);
 			go.transform.parent = parent;
 			foreach (Component c in components.Skip(1))
@@ -108,7 +106,6 @@ namespace UnityEngine
 		internal virtual void attach(GameObject go) => owner = go;
 		internal object MemberwiseCopy() => MemberwiseClone();
 		public T GetComponent<T>() => owner.GetComponent<T>();
-		public bool CompareTag(string t) => owner.tag == t;
 	}
 
 	public class Transform : Component
@@ -131,7 +128,6 @@ namespace UnityEngine
 				position = p;
 			}
 		}
-		public void SetParent(Transform p) => parent = p;
 		public int childCount => children.Count;
 		public Transform GetChild(int i) => children[i];
 
@@ -154,7 +150,6 @@ namespace UnityEngine
 			set => localRotation = parentValue == null ? value : Quaternion.Euler(0, 0, value.eulerAngles.z - parentValue.rotation.eulerAngles.z);
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 
 		internal void copyFrom(Transform t)
 		{

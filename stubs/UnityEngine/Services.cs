@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum KeyCode { None, Escape, W, A, S, D }
-	public enum SystemLanguage { English, Russian, Unknown }
+	public enum SystemLanguage { English, Russian }
 	public enum RuntimePlatform { Android, IPhonePlayer, OSXPlayer }
 
 	public static class Time
