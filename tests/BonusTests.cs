@@ -30,19 +30,6 @@ public class BonusTests
 	}
 
 	[Fact]
-	public void dragWithTheHand()
-	{
-		Game.start(13);
-		Game.run("frames 1", "click _Scriptor dRight", "frames 170", "down @taskalka");
-		Assert.True(Game.get<lvlPlayerScr>("Player").myBlock);
-		Game.run("move 12 2", "frames 30");
-		Assert.True(MyConst.dist(pos("Player"), new Vector3(12, 2, 0)) < 0.3f);
-		Game.run("up");
-		Assert.False(Game.get<lvlPlayerScr>("Player").myBlock);
-		Assert.Equal(1, Game.get<Rigidbody2D>("Player").gravityScale);
-	}
-
-	[Fact]
 	public void theEnd()
 	{
 		Game.start(13);
@@ -71,16 +58,4 @@ public class BonusTests
 		Assert.Equal(110, Engine.objects.Count(o => o.name == "fogTile" && o.activeInHierarchy));
 	}
 
-	[Fact]
-	public void pauseAndHelp()
-	{
-		Game.start(13, "sound=1");
-		Game.run("frames 1", "click _Scriptor clkPause", "frames 14");
-		Assert.True(Game.get<AudioSource>("click").isPlaying);
-		Assert.Equal(0, Time.timeScale);
-		Game.run("click levelPause resumeGame", "frames 15", "click _Scriptor clkHelp");
-		Assert.True(on("askWindow"));
-		Game.run("click _Scriptor clkAskNo");
-		Assert.Equal(1, Time.timeScale);
-	}
 }

@@ -1,6 +1,5 @@
 // Issue 7: the levels, scenes 3 to 11.
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 using static Game;
@@ -51,9 +50,8 @@ public class LevelTests
 	[Fact]
 	public void hints()
 	{
-		Advertisement.Initialize("test");
-		Game.start(3);
-		Game.run("frames 1", "click _Scriptor clkHelp");
+		Game.start(0);
+		Game.run("frames 1", "scene 3", "frames 1", "click _Scriptor clkHelp");
 		Assert.True(on("askWindow"));
 		Assert.Equal(0, Time.timeScale);
 		Game.run("click _Scriptor clkAskNo");
@@ -70,8 +68,7 @@ public class LevelTests
 		Assert.Equal(2, Game.pref("level"));
 		Assert.Contains("scene 4 loaded", Game.printed);
 
-		Game.start(5);
-		MyConst.noAds = true;
+		Game.start(5, "noads=1");
 		Game.run("frames 1", "click _Scriptor clkHelp");
 		Assert.False(on("askWindow"));
 		Assert.Equal(LocScr.getHelpRoom(43), Game.get<Text>("helpText").text);
@@ -81,12 +78,10 @@ public class LevelTests
 	[Fact]
 	public void adBetweenLevels()
 	{
-		Advertisement.Initialize("test");
-		Game.start(9);
-		Game.run("frames 1", "click _Scriptor pass", "frames 70");
+		Game.start(0);
+		Game.run("frames 1", "scene 9", "frames 1", "click _Scriptor pass", "frames 70");
 		Assert.Contains("ad shown: video\nscene 10 loaded", Game.printed);
-		Game.start(9);
-		MyConst.noAds = true;
+		Game.start(9, "noads=1");
 		Game.run("frames 1", "click _Scriptor pass", "frames 70");
 		Assert.Contains("scene 10 loaded", Game.printed);
 		Assert.DoesNotContain("ad shown", Game.printed);
@@ -122,9 +117,8 @@ public class LevelTests
 	[Fact]
 	public void level5Flowers()
 	{
-		Game.start(7);
-		MyConst.flag5_4 = true;
-		Game.run("frames 1", "down @flower1", "up", "down @flower2", "up", "frames 1");
+		Game.start(7, "story=1 level=5");
+		Game.run("frames 1", "key Escape", "frames 1", "down @flower", "up", "click _Scriptor clkLevels", "click level5 clkLevel", "frames 1", "down @flower1", "up", "down @flower2", "up", "frames 1");
 		Assert.False(on("Girl"));
 		Game.run("down @flower3", "up", "frames 1");
 		Assert.True(MyConst.flag5_1 && MyConst.flag5_2 && MyConst.flag5_3);

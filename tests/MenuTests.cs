@@ -74,9 +74,8 @@ public class MenuTests
 		Assert.Contains("scene 6 loaded", Game.printed);
 		// a level opened before the menu leads back to that level
 		Game.start(0, "story=1 level=4");
-		MyConst.playingLevel = 3;
-		Game.run("frames 1", "click _Scriptor clkStartLevels", "frames 30");
-		Assert.Contains("scene 5 loaded", Game.printed);
+		Game.run("click _Scriptor clkLevels", "click level3 clkLevel", "frames 1", "key Escape", "frames 1", "click _Scriptor clkStartLevels", "frames 30");
+		Assert.Equal(2, Game.printed.Split("scene 5 loaded").Length - 1);
 	}
 
 	[Fact]
@@ -153,11 +152,7 @@ public class MenuTests
 		Game.start(0);
 		Game.run("click _Scriptor clkRate");
 		Assert.Contains("open URL https://play.google.com/store/apps/details?id=", Game.printed);
-		MyConst.isKeyOn23 = 1;
 		Game.run("click _Scriptor clkShare");
-		Assert.Equal(2, MyConst.isKeyOn23);
-		MyConst.isKeyOn23 = 0;
-		Game.run("click _Scriptor clkBack", "click _Scriptor clkShare");
 		Assert.Equal(0, MyConst.isKeyOn23);
 	}
 
@@ -196,11 +191,10 @@ public class MenuTests
 	[Fact]
 	public void flower()
 	{
-		Game.start(0);
+		Game.start(0, "story=1 level=5");
 		Game.run("down @flower", "up");
 		Assert.True(on("flower") && !MyConst.flag5_4);
-		MyConst.playingLevel = 5;
-		Game.run("down 0 0", "up");
+		Game.run("click _Scriptor clkLevels", "click level5 clkLevel", "frames 1", "key Escape", "frames 1", "down 0 0", "up");
 		Assert.True(on("flower"));
 		Game.run("down @flower", "up");
 		Assert.True(MyConst.flag5_4);

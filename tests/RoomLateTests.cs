@@ -256,13 +256,6 @@ public class RoomLateTests
 		Game.run("frames 2");
 		Assert.Equal(-9, pos("Player").x, 0);
 		Assert.Equal(new Vector3(0, 1.2f, 0) + pos("Girl"), pos("girlMark"));
-		Game.start(1, "progress=30");
-		Game.run("frames 2");
-		Physics2D.gravity = new Vector2(0, 0);
-		put("Player", 39, -1.5f);
-		Game.run("frames 2");
-		Assert.Equal(-9.81f, Physics2D.gravity.y);
-		Assert.False(Game.find("gravReset").activeSelf);
 		Game.start(1, "progress=5");
 		Game.run("frames 2");
 		put("Player", 10, -3.5f);

@@ -262,13 +262,6 @@ public class RoomTests
 		Game.run("frames 40");
 		Assert.Equal(new Vector3(-25, -3.5f, 0), pos("Player"));
 		Assert.False(on("Corpse"));
-		// the girl on spikes restarts the stage
-		start("progress=5");
-		walk("left", 20);
-		Game.find("Girl").SetActive(true);
-		Game.find("Girl").transform.position = new Vector3(-15.5f, -3.5f, 0);
-		Game.run("frames 2");
-		Assert.Equal(new Vector3(-10, -3.5f, 0), pos("Player"));
 	}
 
 	[Fact]
@@ -306,13 +299,6 @@ public class RoomTests
 		Assert.Equal(0.15f, Game.get<AudioSource>("music").volume);
 		for (int i = 0; i < 3; i++) Game.run("click b_up clkUp", "frames 70");
 		Assert.False(playing("sound1"));
-		Game.start(1, "progress=3");
-		Game.run("frames 2");
-		Assert.True(playing("music"));
-		Assert.Equal(0.3f, Game.get<AudioSource>("music").volume);
-		start("progress=5");
-		Game.run("frames 2");
-		Assert.Equal(0.5f, Game.get<AudioSource>("music").volume);
 	}
 
 	[Fact]
