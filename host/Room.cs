@@ -293,8 +293,8 @@ public static partial class Scenes
 		parts[0] = part1; parts[2] = part3; parts[3] = part4; parts[4] = part5; parts[5] = part6;
 
 		rs.floors[2] = wallR1; // it closes the house's h0 by day
-		rs.switched = new[] { rightT, leftT, key2, key1, floor0, floor4, wall, wall2, wall1, plat3, wallR1, girl, floor4, girl };
-		rs.switchAt = new[] { 3, 4, 6, 7, 7, 7, 14, 14, -14, 15, 19, -20, -27, 28 };
+		rs.switched = new[] { rightT, leftT, key2, platf, platf, key1, floor0, floor4, wall, wall2, wall1, plat3, wallR1, girl, floor4, girl };
+		rs.switchAt = new[] { 3, 4, 6, 6, -7, 7, 7, 7, 14, 14, -14, 15, 19, -20, -27, 28 };
 		roomLate(rs, refr, girl, blackImg.gameObject);
 	}
 }

@@ -37,7 +37,7 @@ public static partial class Scenes
 		add<hideSomeTimes>(later);
 
 		// ---- The fire room (stages 15 to 19) ----
-		GameObject r5 = obj("room5", 60, 18);
+		GameObject r5 = off(obj("room5", 60, 18));
 		solid("floor5", 62.75f, 18.6f, 10.5f, 0.45f, r5);
 		solid("floor5R", 74.1f, 18.7f, 5.8f, 0.6f, r5);
 		solid("wall5L", 58, 20.9f, 1, 4.2f, r5);
@@ -231,6 +231,7 @@ public static partial class Scenes
 
 		refr.objs = new[] { crate, door23, door26, key26, stone, plank, ws[0], ws[1], ws[2], ws[3], lamp };
 		rs.floors[3] = house;
+		for (int i = 15; i <= 18; i++) rs.parts[i] = r5;
 		for (int i = 19; i <= 26; i++) rs.parts[i] = house;
 		for (int i = 27; i <= 35; i++) rs.parts[i] = rl;
 		Vector2[] start = {

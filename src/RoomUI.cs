@@ -19,6 +19,7 @@ public class RoomUI : MonoBehaviour
 
 	public bool isL, isR, isU;
 	public bool lastestLevel;
+	string presses = ""; // the last six arrow presses in the pit
 
 	void Awake()
 	{
@@ -61,41 +62,68 @@ public class RoomUI : MonoBehaviour
 		isR = false;
 		isU = false;
 		lastestLevel = false;
+		presses = "";
 		setMode(0);
 		setBlack(false);
 	}
 
+	// in the pit, LEFT LEFT RIGHT RIGHT JUMP JUMP opens the last door
+	void press(char c)
+	{
+		if (!lastestLevel)
+			return;
+		presses += c;
+		if (presses.Length > 6)
+			presses = presses.Substring(1);
+		if (presses == "LLRRUU")
+			roomLscr.instance.lldooropen();
+	}
+
+	// at stage 32 a pressed arrow is destroyed; with all three gone the hero floats (33)
+	bool destroyed(GameObject b)
+	{
+		if (roomScr.progress != 32)
+			return false;
+		b.SetActive(false);
+		if (!b_left.activeSelf && !b_right.activeSelf && !b_up.activeSelf)
+			roomLscr.instance.part32done();
+		return true;
+	}
+
 	public void clkLeft()
 	{
-		if (block)
+		if (block || destroyed(b_left))
 			return;
 		if (roomScr.instance.isBoy)
 			PlayerScr.instance.goLeft();
 		else
 			girlScr.instance.goLeft();
 		isL = true;
+		press('L');
 	}
 
 	public void clkRight()
 	{
-		if (block || block_r)
+		if (block || block_r || destroyed(b_right))
 			return;
 		if (roomScr.instance.isBoy)
 			PlayerScr.instance.goRight();
 		else
 			girlScr.instance.goRight();
 		isR = true;
+		press('R');
 	}
 
 	public void clkUp()
 	{
-		if (block)
+		if (block || destroyed(b_up))
 			return;
 		if (roomScr.instance.isBoy)
 			PlayerScr.instance.jump();
 		else
 			girlScr.instance.jump();
 		isU = true;
+		press('U');
 	}
 
 	public void clkStop()
@@ -128,7 +156,7 @@ public class RoomUI : MonoBehaviour
 
 	public void clkHelp()
 	{
-		helpText.text = LocScr.getHelpRoom(roomScr.progress);
+		helpText.text = LocScr.getHelpRoom(lastestLevel ? 36 : roomScr.progress);
 		help.SetActive(true);
 	}
 

@@ -39,7 +39,7 @@ public class RoomLateTests
 	public void fireDraggedOntoDetectorStartsRain()
 	{
 		Game.start(1, "progress=17");
-		Game.run("frames 2");
+		Game.run("frames 3");
 		Assert.Equal(1 - MyConst.dist(pos("Player"), pos("fire")) / 4, Game.get<AudioSource>("sFire").volume, 2);
 		Game.run("down @fire", "frames 1");
 		Assert.True(Game.find("fire1").activeSelf);
@@ -193,12 +193,23 @@ public class RoomLateTests
 		put("Player", 12, -1.8f);
 		Game.run("frames 2", "click b_left clkLeft", "click b_right clkRight", "frames 50", "click b_right clkStop");
 		Assert.Equal(32, roomScr.progress);
-		Game.run("click roomL part32done", "tilt -1 0", "frames 250");
+		Game.run("click b_left clkLeft", "click b_right clkRight", "click b_up clkUp");
+		Assert.False(on("b_left") || on("b_right") || on("b_up"));
+		Assert.Equal(0, Game.get<Rigidbody2D>("Player").gravityScale);
+		Game.run("frames 1");
+		Assert.Equal(LocScr.getText(51), text("lastText"));
+		Game.run("tilt -1 0", "frames 250");
 		Assert.Equal(35, roomScr.progress);
 		Assert.Equal(Vector3.zero, pos("Player"));
 		Game.run("frames 150");
 		Assert.Equal(0, roomScr.progress);
 		Assert.Equal(0, Game.pref("year"));
+	}
+
+	static void press(string keys)
+	{
+		foreach (char c in keys) Game.run(c == 'L' ? "click b_left clkLeft" : c == 'R' ? "click b_right clkRight" : "click b_up clkUp");
+		Game.run("click b_up clkStop");
 	}
 
 	[Fact]
@@ -209,11 +220,18 @@ public class RoomLateTests
 		Assert.Equal(28, roomScr.progress);
 		Assert.False(on("Girl"));
 		Assert.Equal(new Vector3(64, 0, -10), pos("Main Camera"));
+		press("LLRRUU");
 		Game.run("click b_right clkRight", "frames 300", "click b_right clkStop");
 		Assert.True(Game.find("b_change").activeSelf);
 		Assert.False(Game.get<AudioSource>("music").isPlaying);
 		Assert.Equal(85, pos("Girl").x, 1);
-		Game.run("click roomL lldooropen", "frames 60");
+		Game.run("click b_help clkHelp");
+		Assert.Equal(LocScr.getHelpRoom(36), Game.get<UnityEngine.UI.Text>("helpText").text);
+		press("LRLRUU");
+		Game.run("frames 60");
+		Assert.Equal(-11, pos("lastestDoor").y, 1);
+		press("LLRRUU");
+		Game.run("frames 60");
 		Assert.Equal(-7, pos("lastestDoor").y, 1);
 		Game.run("click b_change clkChange", "click b_right clkRight", "frames 100");
 		Assert.DoesNotContain("scene 2 loaded", Game.printed);

@@ -119,7 +119,10 @@ public class RoomTests
 	[Fact]
 	public void liftRoom()
 	{
-		start("progress=6");
+		start("progress=5");
+		Game.run("click b_left clkLeft", "frames 35", "click b_up clkUp", "frames 60", "click b_left clkStop", "frames 30");
+		Assert.Equal(6, Game.pref("progress"));
+		Assert.False(on("platf"));
 		walk("right", 20);
 		Assert.True(on("myKey"));
 		walk("left", 130);
@@ -219,6 +222,10 @@ public class RoomTests
 		Game.run("click b_right clkRight");
 		for (int i = 0; i < 16; i++) Game.run("click b_up clkUp", "frames 40");
 		Assert.Equal(15, Game.pref("progress"));
+		Game.run("frames 2");
+		Assert.Equal(LocScr.getText(27), text("text5"));
+		Game.run("frames 100");
+		Assert.Equal(LocScr.getText(28), text("text5"));
 	}
 
 	[Fact]
@@ -227,7 +234,7 @@ public class RoomTests
 		Game.start(1, "progress=30");
 		Game.run("frames 2");
 		Assert.False(on("rightT") || on("leftT") || on("key2") || on("key1") || on("floor0") || on("wall") || on("wall2") || on("plat3") || on("wallR1") || on("Girl"));
-		Assert.True(on("wall1") && on("floor4"));
+		Assert.True(on("wall1") && on("floor4") && on("platf"));
 		Assert.Equal(new Vector3(32, 0, -10), pos("Main Camera"));
 		Game.start(1, "progress=27");
 		Game.run("frames 2");
