@@ -37,6 +37,10 @@ public class roomScr : MonoBehaviour
 		if (progress > 8)
 			superKeyScr.instance.Set(k.x - (progress >= 14 ? 3 : 1.5f), k.y);
 		loadlLevel(progress);
+		if (progress == 32 || progress == 33) {
+			Transform d = roomLscr.instance.lastDoor.transform;
+			d.localPosition = new Vector3(d.localPosition.x, 3, d.localPosition.z);
+		}
 	}
 
 	public void playSound(int id)

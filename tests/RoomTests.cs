@@ -239,6 +239,9 @@ public class RoomTests
 		Game.start(1, "progress=27");
 		Game.run("frames 2");
 		Assert.Equal(78.5f, pos("Girl").x);
+		Game.start(1, "progress=33");
+		Game.run("frames 2", "tilt -1 0", "frames 100");
+		Assert.Equal(34, roomScr.progress);
 	}
 
 	[Fact]
