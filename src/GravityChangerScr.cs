@@ -17,6 +17,18 @@ public class GravityChangerScr : MonoBehaviour {
 			MyConst.isGravity=0;
 			PlayerScr.instance.turnTo(0);
 		}
+		if (side==1){
+			Physics2D.gravity=new Vector2(9.81f,0);
+			PlayerScr.instance.turnTo(2);
+		}
+		if (side==2){
+			Physics2D.gravity=new Vector2(0,9.81f);
+			PlayerScr.instance.turnTo(3);
+		}
+		if (side==3){
+			Physics2D.gravity=new Vector2(-9.81f,0);
+			PlayerScr.instance.turnTo(1);
+		}
 		gameObject.SetActive(false);
 	}
 

@@ -70,6 +70,7 @@ public class PauseSceneScr : MonoBehaviour {
 
 	public void resumeGame(){
 		roomScr.instance.playSound(5);
+		isStart=false;
 		isFinish=true;
 	}
 

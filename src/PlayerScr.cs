@@ -12,7 +12,7 @@ public class PlayerScr : MonoBehaviour
 
 	public float speed;
 	public float jumpPower;
-	public int gameSide; // 0 - floor; 1 - left wall; 2 - right wall
+	public int gameSide; // 0 - floor; 1 - left wall; 2 - right wall; 3 - ceiling
 
 	private bool key;
 	public bool isGrounded;
@@ -63,6 +63,8 @@ public class PlayerScr : MonoBehaviour
 				rb.velocity = new Vector2(rb.velocity.x, -mySpeed);
 			} else if (gameSide == 2) {
 				rb.velocity = new Vector2(rb.velocity.x, mySpeed);
+			} else if (gameSide == 3) {
+				rb.velocity = new Vector2(-mySpeed, rb.velocity.y);
 			}
 		}
 		if (rb.velocity.x > maxSpeed)
@@ -113,6 +115,8 @@ public class PlayerScr : MonoBehaviour
 				rb.AddForce(new Vector2(jumpPower, 0));
 			} else if (gameSide == 2) {
 				rb.AddForce(new Vector2(-jumpPower, 0));
+			} else if (gameSide == 3) {
+				rb.AddForce(new Vector2(0, -jumpPower));
 			}
 			isJump = true;
 		}
@@ -158,18 +162,18 @@ public class PlayerScr : MonoBehaviour
 	public void goStop()
 	{
 		mySpeed = 0;
-		if (gameSide == 0) {
+		if (gameSide == 0 || gameSide == 3) {
 			rb.velocity = new Vector2(0, rb.velocity.y);
 		} else {
 			rb.velocity = new Vector2(rb.velocity.x, 0);
 		}
 	}
 
-	// stands the hero on the floor (0), the left wall (1) or the right wall (2)
+	// stands the hero on the floor (0), the left wall (1), the right wall (2) or the ceiling (3)
 	public void turnTo(int side)
 	{
 		gameSide = side;
-		tr.rotation = Quaternion.Euler(0, 0, side == 1 ? -90 : side == 2 ? 90 : 0);
+		tr.rotation = Quaternion.Euler(0, 0, side == 1 ? -90 : side == 2 ? 90 : side == 3 ? 180 : 0);
 	}
 
 	public void die(Vector2 p)

@@ -22,7 +22,7 @@ public class UnityBridge : MonoBehaviour
     public int getVolumeMax()
     {
         
-        return androidClass.Call<int>("isMicMax");
+        return androidClass.CallStatic<int>("isMicMax");
     }
     public float getLight()
     {

@@ -151,6 +151,8 @@ public class bonusWorldScr : MonoBehaviour {
 				mus = rain;
 		}
 		myCam.position = new Vector3(xx,yy,-10);
+		vec = myCam.position;
+		posid = id;
 	}
 	public void goend(){
         vec.x = myCam.position.x;
@@ -167,6 +169,7 @@ public class bonusWorldScr : MonoBehaviour {
 	public void showFin(){
 		fin = true;
         f2.SetActive(true);
-        mf.Play();
+        if(MyConst.music!=0)
+        	mf.Play();
 	}
 }

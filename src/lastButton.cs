@@ -7,7 +7,7 @@ using UnityEngine;
 public class lastButton : MonoBehaviour
 {
 	public btnDo door;
-	bool exit;
+	bool exit = true;
 	void Start ()
 	{
 	}
@@ -21,6 +21,7 @@ public class lastButton : MonoBehaviour
 
 	void OnMouseExit ()
 	{
+		if (exit) return;
 		exit = true;
 		transform.localScale = new Vector3 (1, 1, 1);
 		door.undoStuff ();
@@ -30,6 +31,7 @@ public class lastButton : MonoBehaviour
 	{
 		// exit prevents a second undoStuff after the pointer has already left.
 		if (!exit) {
+			exit = true;
 			transform.localScale = new Vector3 (1, 1, 1);
 			door.undoStuff ();
 		}

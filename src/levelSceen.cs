@@ -36,11 +36,11 @@ public class levelSceen : MonoBehaviour {
 					flag=false;
 					vec.x-=speed*Time.deltaTime;
 				}
-				if (flag) if (vec.x<(st*w4)) {
+				if (flag && vec.x>(st*w4)) {
 					vec.x=st*w4;
 					block=false;
 				}
-				else if (vec.x>st*w4){
+				else if (!flag && vec.x<st*w4){
 					vec.x=st*w4;
 					block=false;
 				}

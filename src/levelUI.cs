@@ -236,8 +236,11 @@ public class levelUI : MonoBehaviour
 	public void clkHelpSkip()
 	{
 		helpWindow.SetActive(false);
+		if(Application.loadedLevel == 13) // бонусного
+		GameObject.Find("_Scriptor").GetComponent<bonusWorldScr>().playSound(0);
+		else
 		GameObject.Find("_Scriptor").GetComponent<worldScr>().playSound(0);
-		PlayerPrefs.SetInt("level", Application.loadedLevel-1);
+		PlayerPrefs.SetInt("level", Mathf.Max(PlayerPrefs.GetInt("level", 1), Application.loadedLevel-1));
 		Time.timeScale = 1;
 		Application.LoadLevel(Application.loadedLevel+1); // переходим на следующий уровень
 	}

@@ -31,8 +31,8 @@ public class onBlack : MonoBehaviour {
 
         lls.GetComponent<lastLevelScr>().endAnim();
 
-        i = Random.Range(0, lags.Length - 1);
-        while(ii==i) ii = Random.Range(0, lags.Length - 1);
+        i = Random.Range(0, lags.Length);
+        while(ii==i) ii = Random.Range(0, lags.Length);
 
         t = Random.Range(0, 7);
         tt = Random.Range(0, 7);
@@ -53,8 +53,8 @@ public class onBlack : MonoBehaviour {
             Invoke("enab", 0.1f);
         } else
         {
-            i = Random.Range(0, lags.Length - 1);
-            while (i == ii) i = Random.Range(0, lags.Length - 1);
+            i = Random.Range(0, lags.Length);
+            while (i == ii) i = Random.Range(0, lags.Length);
             t = Random.Range(1, 5);
             Invoke("goLag", Random.value * 12 + 3);
         }
@@ -76,8 +76,8 @@ public class onBlack : MonoBehaviour {
         }
         else
         {
-            ii = Random.Range(0, lags.Length - 1);
-            while (ii == i) ii = Random.Range(0, lags.Length - 1);
+            ii = Random.Range(0, lags.Length);
+            while (ii == i) ii = Random.Range(0, lags.Length);
             tt = Random.Range(1, 5);
             Invoke("goLags", Random.value * 12 + 3);
         }

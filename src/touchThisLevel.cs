@@ -11,6 +11,8 @@ public class touchThisLevel : MonoBehaviour
 
     float f = 0.25f;
 
+    bool exit;
+
     // Use this for initialization
     void Start()
     {
@@ -25,17 +27,20 @@ public class touchThisLevel : MonoBehaviour
 
     void OnMouseDown()
     {
+        exit = false;
         transform.localScale = new Vector3(vec.x + f, vec.y + f, vec.z);
 
     }
 
     void OnMouseExit()
     {
+        exit = true;
         transform.localScale = vec;
     }
 
     void OnMouseUp()
     {
+        if (exit) return;
         GameObject.Find("_Scriptor").GetComponent<worldScr>().playSound(0);
         transform.localScale = vec;
         if (isThis) go.SetActive(true);

@@ -99,7 +99,7 @@ public class worldScr : MonoBehaviour
 		isPass = true;
 		leb.state = 2;
 		// Saves the scene index minus 1, which in the default case is one more than the
-		// playingLevel set in Awake.
-		PlayerPrefs.SetInt ("level", Application.loadedLevel - 1);
+		// playingLevel set in Awake, unless a later level is saved already.
+		PlayerPrefs.SetInt ("level", Mathf.Max (PlayerPrefs.GetInt ("level", 1), Application.loadedLevel - 1));
 	}
 }

@@ -37,11 +37,6 @@ namespace UnityEngine
 			return invoke(methodName, args) is T r ? r : default(T);
 		}
 
-		public T Call<T>(string methodName, params object[] args)
-		{
-			return CallStatic<T>(methodName, args);
-		}
-
 		public T GetStatic<T>(string fieldName)
 		{
 			if (type == null) return default(T);

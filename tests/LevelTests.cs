@@ -27,6 +27,9 @@ public class LevelTests
 		Assert.True(Game.get<SpriteRenderer>("levelEndBg").color.a > 0.5f);
 		Game.run("frames 40", "key Escape");
 		Assert.Contains("scene 4 loaded\nscene 0 loaded", Game.printed);
+		Game.start(3, "level=5");
+		Game.run("frames 1", "click _Scriptor dRight", "frames 300");
+		Assert.Equal(5, Game.pref("level"));
 	}
 
 	[Fact]
@@ -68,11 +71,13 @@ public class LevelTests
 		Assert.Equal(2, Game.pref("level"));
 		Assert.Contains("scene 4 loaded", Game.printed);
 
-		Game.start(5, "noads=1");
+		Game.start(5, "noads=1 level=5");
 		Game.run("frames 1", "click _Scriptor clkHelp");
 		Assert.False(on("askWindow"));
 		Assert.Equal(LocScr.getHelpRoom(43), Game.get<Text>("helpText").text);
 		Assert.DoesNotContain("ad shown", Game.printed);
+		Game.run("click _Scriptor clkHelpSkip");
+		Assert.Equal(5, Game.pref("level"));
 	}
 
 	[Fact]

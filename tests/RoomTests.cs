@@ -285,6 +285,8 @@ public class RoomTests
 		Game.run("click pause resumeGame", "frames 20");
 		Assert.False(on("pause"));
 		Assert.Equal(1, Time.timeScale);
+		Game.run("click b_pause clkPause", "frames 3", "click pause resumeGame", "frames 20");
+		Assert.True(!on("pause") && Time.timeScale == 1);
 		Game.run("click b_pause clkPause", "click pause clkMenu");
 		Assert.Contains("scene 0 loaded", Game.printed.Substring(Game.printed.IndexOf("scene 1 loaded")));
 	}

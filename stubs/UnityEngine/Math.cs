@@ -104,6 +104,7 @@ namespace UnityEngine
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static float Max(params float[] v) => v.Max();
+		public static int Max(int a, int b) => Math.Max(a, b);
 		public static float Min(params float[] v) => v.Min();
 		public static float Clamp01(float v) => Clamp(v, 0, 1);
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
