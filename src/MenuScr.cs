@@ -61,7 +61,6 @@ public class MenuScr : MonoBehaviour {
 	void Start () {
 
 		string gameId = "YOUR_GAME_ID";
-			gameId = "YOUR_GAME_ID";
 		// The ad service is initialized once per run; returning to the menu later skips it.
 		if (!Advertisement.isInitialized) {
 			Advertisement.Initialize(gameId);

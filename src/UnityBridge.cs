@@ -26,8 +26,7 @@ public class UnityBridge : MonoBehaviour
     }
     public float getLight()
     {
-        float f = androidClass.CallStatic<float>("getLight");
-		return f;
+        return androidClass.CallStatic<float>("getLight");
     }
 	public bool getHome()
 	{

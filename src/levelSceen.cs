@@ -5,7 +5,6 @@ public class levelSceen : MonoBehaviour {
 	private float xx;
 	private Vector3 mv;
 	private Vector3 vec;
-	private Vector3 vec2;
 	private Transform rt;
 	private bool block;
 	private bool flag;
@@ -18,11 +17,8 @@ public class levelSceen : MonoBehaviour {
 
 	void Start () {
 		rt=GetComponent<RectTransform>();
-		vec=rt.localPosition;
-		vec2=rt.localPosition;
-		rt.localPosition=vec;
 		vec=transform.localPosition;
-		vec.x=-1920;
+		vec.x=-w4;
 	}
 
 	void Update () {

@@ -50,7 +50,7 @@ public class sensorHutScr : MonoBehaviour
 		if (isHere) {
 			hutScr.instance.setOn ();
 			if (roomScr.instance.isBoy) {
-				v1 = (Vector2)girlScr.instance.rb.velocity;
+				v1 = girlScr.instance.rb.velocity;
 				v1.x = PlayerScr.instance.rb.velocity.x;
 				girlScr.instance.rb.velocity = v1;
 			}

@@ -45,8 +45,7 @@ public class superKeyScr : MonoBehaviour
             OnMouseUp();
             return;
         }
-        Touch myTouch = new Touch();
-        myTouch = Input.GetTouch(0);
+        Touch myTouch = Input.GetTouch(0);
         mp = Camera.main.ScreenToWorldPoint(myTouch.position);
         float distance = MyConst.dist(mp, tr.position);
 
@@ -68,13 +67,13 @@ public class superKeyScr : MonoBehaviour
 		// Within 0.3 on an axis, that velocity component is zero, so the key stops on that axis
 		// once close.
 		if (Mathf.Abs (tr.position.x - mp.x) > 0.3f) {
-			speed.x = (float)-Mathf.Cos(angle) * maxSpeed;
+			speed.x = -Mathf.Cos(angle) * maxSpeed;
 		} else {
 			speed.x = 0;
 		}
 
 		if (Mathf.Abs (tr.position.y - mp.y) > 0.3f) {
-			speed.y = (float)-Mathf.Sin(angle) * maxSpeed;
+			speed.y = -Mathf.Sin(angle) * maxSpeed;
 		} else {
 			speed.y = 0;
 		}
