@@ -6,8 +6,8 @@ using UnityEngine;
 
 public class fireScr : MonoBehaviour
 {
-	float xx;
-	float yy;
+	float distance;
+	float goDistance;
 	public AudioSource sFire;
 	public Transform go;
 	void OnMouseDown ()
@@ -23,21 +23,21 @@ public class fireScr : MonoBehaviour
 
 	void Update ()
 	{
-		xx = MyConst.dist (PlayerScr.instance.tr.position, transform.position);
-		yy = MyConst.dist (PlayerScr.instance.tr.position, go.transform.position);
-		if (xx > yy) {
-			xx = yy;
+		distance = MyConst.dist (PlayerScr.instance.tr.position, transform.position);
+		goDistance = MyConst.dist (PlayerScr.instance.tr.position, go.transform.position);
+		if (distance > goDistance) {
+			distance = goDistance;
 		}
 		// While sound is off, the volume is left as it is.
 		if (MyConst.sound == 0) {
 			return;
 		}
-		if (xx > 4) {
+		if (distance > 4) {
 			if (sFire.volume != 0) {
 				sFire.volume = 0;
 			}
 		} else {
-			sFire.volume = 1f - xx / 4;
+			sFire.volume = 1f - distance / 4;
 		}
 	}
 

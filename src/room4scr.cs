@@ -45,7 +45,7 @@ public class room4scr : MonoBehaviour
     /// </summary>
     private bool p10 = false;
 
-    private float xxx = 0;
+    private float playerX = 0;
 	
 	private void Awake()
 	{
@@ -137,23 +137,23 @@ public class room4scr : MonoBehaviour
 
         if (roomScr.progress == 10)
         {
-            xxx = PlayerScr.instance.tr.position.x;
+            playerX = PlayerScr.instance.tr.position.x;
             // While the player is between x -5 and 0, the key is kept in a window around the
             // player. More than 7 units to the left, it jumps to 8.9 units right; more than 9
             // units to the right, it jumps to 6.9 units left. For example, player at -2 and key at
             // -10: the key moves to 6.9.
-            if (xxx > -5 && xxx < 0)
+            if (playerX > -5 && playerX < 0)
             {
-                if (superKeyScr.instance.tr.position.x < xxx - 7)
+                if (superKeyScr.instance.tr.position.x < playerX - 7)
                 {
                     vect = superKeyScr.instance.tr.position;
-                    vect.x = xxx + 8.9f;
+                    vect.x = playerX + 8.9f;
                     superKeyScr.instance.tr.position = vect;
                 }
-                if (superKeyScr.instance.tr.position.x > xxx + 9)
+                if (superKeyScr.instance.tr.position.x > playerX + 9)
                 {
                     vect = superKeyScr.instance.tr.position;
-                    vect.x = xxx - 6.9f;
+                    vect.x = playerX - 6.9f;
                     superKeyScr.instance.tr.position = vect;
                 }
 

@@ -33,9 +33,9 @@ public class shaker : MonoBehaviour
 			if (i > 0) {
 				shake = true;
 				roomScr.instance.playSound (1);
-				Vector3 vec = this.rightT.transform.position;
-				vec.y -= 0.15f;
-				this.rightT.transform.position = vec;
+				Vector3 pos = this.rightT.transform.position;
+				pos.y -= 0.15f;
+				this.rightT.transform.position = pos;
 			}
 			i++;
 			if (i == 3) {
